@@ -253,7 +253,7 @@ namespace DataCnv
          // division.
          if (is16 < 0)
             us = (UInt16)(65536 - us);
-         return us / 4096;
+         return us / 4096.0;
       }
 
 
