@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 using System;
+using Microsoft.Office.Interop.Excel;
 
 namespace MivaDex
 {
@@ -538,7 +539,7 @@ namespace MivaDex
 			// The Item lookup takes the edge index as a one-element array. That same array is then
 			// reused to pass the weight.
 			args = new object[1] {
-				xlBordersIndex.xlEdgeLeft
+				XlBordersIndex.xlEdgeLeft
 			};
 
 			xlBorder = borders.GetType().InvokeMember("Item",
@@ -591,7 +592,7 @@ namespace MivaDex
 				null);
 
 			args = new object[1] {
-				xlBordersIndex.xlEdgeRight
+				XlBordersIndex.xlEdgeRight
 			};
 
 			xlBorder = borders.GetType().InvokeMember("Item",
@@ -644,7 +645,7 @@ namespace MivaDex
 				null);
 
 			args = new object[1] {
-				xlBordersIndex.xlEdgeTop
+				XlBordersIndex.xlEdgeTop
 			};
 
 			xlBorder = borders.GetType().InvokeMember("Item",
@@ -697,7 +698,7 @@ namespace MivaDex
 				null);
 
 			args = new object[1] {
-				xlBordersIndex.xlEdgeBottom
+				XlBordersIndex.xlEdgeBottom
 			};
 
 			xlBorder = borders.GetType().InvokeMember("Item",
@@ -752,7 +753,7 @@ namespace MivaDex
 					null);
 
 				args = new object[1] {
-					xlBordersIndex.xlEdgeLeft
+					XlBordersIndex.xlEdgeLeft
 				};
 
 				xlBorder = borders.GetType().InvokeMember("Item",
@@ -803,7 +804,7 @@ namespace MivaDex
 					null);
 
 				args = new object[1] {
-					xlBordersIndex.xlEdgeRight
+					XlBordersIndex.xlEdgeRight
 				};
 
 				xlBorder = borders.GetType().InvokeMember("Item",
@@ -854,7 +855,7 @@ namespace MivaDex
 					null);
 
 				args = new object[1] {
-					xlBordersIndex.xlEdgeTop
+					XlBordersIndex.xlEdgeTop
 				};
 
 				xlBorder = borders.GetType().InvokeMember("Item",
@@ -905,7 +906,7 @@ namespace MivaDex
 					null);
 
 				args = new object[1] {
-					xlBordersIndex.xlEdgeBottom
+					XlBordersIndex.xlEdgeBottom
 				};
 
 				xlBorder = borders.GetType().InvokeMember("Item",
@@ -1247,7 +1248,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -1298,7 +1299,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -1349,7 +1350,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -1402,7 +1403,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -1453,7 +1454,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -1677,7 +1678,7 @@ namespace MivaDex
 								null);
 
 							args = new object[1] {
-								xlBordersIndex.xlEdgeRight
+								XlBordersIndex.xlEdgeRight
 							};
 
 							xlBorder = borders.GetType().InvokeMember("Item",
@@ -2015,7 +2016,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2047,7 +2048,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2079,7 +2080,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2111,7 +2112,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2143,7 +2144,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2175,7 +2176,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2207,7 +2208,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeLeft
+									XlBordersIndex.xlEdgeLeft
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2241,7 +2242,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-									xlBordersIndex.xlEdgeRight
+									XlBordersIndex.xlEdgeRight
 								};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -2302,7 +2303,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -2641,7 +2642,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -2692,7 +2693,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -2743,7 +2744,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -2794,7 +2795,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -2845,7 +2846,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3025,7 +3026,7 @@ namespace MivaDex
 								null);
 
 							args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 							xlBorder = borders.GetType().InvokeMember("Item",
@@ -3218,7 +3219,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -3250,7 +3251,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -3282,7 +3283,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -3314,7 +3315,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -3346,7 +3347,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -3403,7 +3404,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3736,7 +3737,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3787,7 +3788,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3838,7 +3839,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3889,7 +3890,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -3940,7 +3941,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeBottom
+							XlBordersIndex.xlEdgeBottom
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",
@@ -4150,7 +4151,7 @@ namespace MivaDex
 								null);
 
 							args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 							xlBorder = borders.GetType().InvokeMember("Item",
@@ -4444,7 +4445,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4476,7 +4477,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4508,7 +4509,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4540,7 +4541,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4572,7 +4573,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4604,7 +4605,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4636,7 +4637,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeLeft
+							XlBordersIndex.xlEdgeLeft
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4668,7 +4669,7 @@ namespace MivaDex
 									null);
 
 								args = new object[1] {
-							xlBordersIndex.xlEdgeRight
+							XlBordersIndex.xlEdgeRight
 						};
 
 								xlBorder = borders.GetType().InvokeMember("Item",
@@ -4725,7 +4726,7 @@ namespace MivaDex
 							null);
 
 						args = new object[1] {
-							xlBordersIndex.xlEdgeTop
+							XlBordersIndex.xlEdgeTop
 						};
 
 						xlBorder = borders.GetType().InvokeMember("Item",

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using DataCnv;
-using DevExLib;
 using System.Threading;
 using System.Resources;
 
@@ -12,10 +11,6 @@ namespace MivaDex
 {
     public partial class MarsForm : Form
     {
-        public delegate void GetEtalonInfo();
-        public delegate void GetEtalonInfoEx();
-        public delegate void ReadZamer();
-        public delegate void ReadShortZamer();
 
         public event GetEtalonInfo OnGetEtalonInfo
         {
@@ -376,9 +371,8 @@ namespace MivaDex
                             DataCnv.EmCnv.ParseZamer31KM(ref ED.zam, ED.et_em.em_rx, 16, ED.EtDevice.new_power_format); break;
                     }
 
-                    // ED.zam is appended as is. Any later parse writes into ED.zam again, so this
-                    // step relies on how __zamer is copied.
-                    ED.et_zam.Add(ED.zam);
+                    // ED.zam is filled in place by the next parse, so a copy is appended.
+                    ED.et_zam.Add((__zamer)ED.zam.Clone());
                     ED.Ulim = ED.zam.Ulim;
                     ED.Ilim = ED.zam.Ilim;
 
@@ -591,7 +585,7 @@ namespace MivaDex
                             DataCnv.EmCnv.ParseZamer31KM(ref ED.zam, ED.et_em.em_rx, 16, ED.EtDevice.new_power_format); break;
                     }
 
-                    ED.et_zam.Add(ED.zam);
+                    ED.et_zam.Add((__zamer)ED.zam.Clone());
                     ED.Ulim = ED.zam.Ulim;
                     ED.Ilim = ED.zam.Ilim;
 
@@ -805,8 +799,6 @@ namespace MivaDex
             }
         }
 
-        public delegate void SetLimits(UInt16 u, UInt16 i, UInt16 i_type);
-
         public event SetLimits OnSetLimits
         {
             add { p += value; }
@@ -904,8 +896,6 @@ namespace MivaDex
                 this.Invoke(d, u, i, i_type);       //метод доступен для других потоков
             }
         }
-
-        public delegate void SetEtalonMode();
 
         public event SetEtalonMode OnSetEtalonMode
         {

@@ -19,7 +19,6 @@ namespace MivaDex
     {
         #region EtalonMeter
 
-        public delegate void ReadModeZamer();
         public event ReadModeZamer OnReadModeZamerInfo
         {
             add { r += value; }
@@ -235,7 +234,6 @@ namespace MivaDex
             this.Invoke(method);
         }
 
-        public delegate void StopModeZamer();
         public event StopModeZamer OnStopModeZamerInfo
         {
             add { s += value; }
@@ -292,13 +290,11 @@ namespace MivaDex
 
         #region Generator
 
-        public delegate void ReadGen();
         public event ReadGen OnReadGen
         {
             add { t += value; }
             remove { t -= value; }
         }
-        public delegate void ReadGenEx();
         public event ReadGenEx OnReadGenEx
         {
             add { v += value; }
@@ -401,7 +397,6 @@ namespace MivaDex
             }
         }
 
-        public delegate void GenProf();
         public event GenProf OnGenProf
         {
             add { w += value; }
@@ -622,7 +617,6 @@ namespace MivaDex
             this.Invoke(method);
         }
 
-        public delegate void StopGenProf();
         public event StopGenProf OnStopGenProf
         {
             add { x += value; }
@@ -770,7 +764,6 @@ namespace MivaDex
 
         #region PNC
 
-        public delegate void ReadPtnc(int index, bool last);
         public event ReadPtnc OnReadPtnc
         {
             add { y += value; }
@@ -987,7 +980,6 @@ namespace MivaDex
             }
         }
 
-        public delegate void StartPtnc();
         public event StartPtnc OnStartPtnc
         {
             add { z += value; }

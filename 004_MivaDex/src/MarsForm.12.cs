@@ -3,13 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using SourceLibrary.Drawing;
-using SourceLibrary.Security;
-using SourceLibrary.Windows.Forms;
 using SourceGrid2;
 using SourceGrid2.Cells;
-using SourceGrid2.Cells.Controllers;
-using SourceGrid2.Cells.Editors;
-using SourceGrid2.Cells.Virtual;
 using SourceGrid2.VisualModels;
 
 namespace MivaDex

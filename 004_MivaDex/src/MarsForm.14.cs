@@ -55,6 +55,28 @@ namespace MivaDex
 
 		private static readonly double[] VoltageListDividers = new double[4] { 1.0, 1.0, 10.0, 100.0 };
 
+		// Поля событий (их add/remove в MarsForm.3, 10, 11, 12 и здесь).
+		private AMeterCalibr k;
+		private GetEtalonInfo l;
+		private GetEtalonInfoEx m;
+		private ReadZamer n;
+		private ReadShortZamer o;
+		private SetLimits p;
+		private SetEtalonMode q;
+		private ReadModeZamer r;
+		private StopModeZamer s;
+		private ReadGen t;
+		private ReadGenEx v;
+		private GenProf w;
+		private StopGenProf x;
+		private ReadPtnc y;
+		private StartPtnc z;
+		private ResultPtnc aa;
+		private ResultPtnc2 ab;
+		private ResultPtnc3 ac;
+		private GetMeteoDeviceInfo ad;
+		private ReadMeteoDataDelegate ae;
+
 		public event ResultPtnc3 OnResultPtnc3
 		{
 			add

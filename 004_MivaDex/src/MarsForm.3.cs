@@ -302,9 +302,9 @@ namespace MivaDex
         /// </summary>
         private int GetPause()
         {
-            if (SD.prof_list[c_prof].Pause == 0)
+            if (SD.prof_list[f_prof + c_prof].Pause == 0)
                 return 1;
-            return (int)(Math.Ceiling((double)(SD.prof_list[c_prof].Pause) / 3.0));
+            return (int)(Math.Ceiling((double)(SD.prof_list[f_prof + c_prof].Pause) / 3.0));
 
         }
     }

@@ -348,5 +348,69 @@ private void RestartMenuItem_Click(object sender, System.EventArgs e)
 		    SD.ptnc_list[rowIndex].enabled=0;
 		   SD.ptnc_list[rowIndex].state=0;		
 }
+
+/// <summary>
+/// Takes the meter position on the focused grid row out of the run: WorkPtncCal stops its
+/// counter and sets enabled = 1.
+/// </summary>
+private void DisableDeviceMenuItem_Click(object sender, System.EventArgs e)
+{
+	    if(grid1.Selection.FocusRow==null ||grid1.Selection.FocusRow.Index<1|| grid1.Selection.FocusRow.Index>grid1.RowsCount-1)return;
+	    SD.ptnc_list[grid1.Selection.FocusRow.Index-1].pause=true;
+}
+
+/// <summary>
+/// Requests number and version of every meter position (RequestAllPtnch, PtncInfo fills the grid).
+/// </summary>
+private void RequestAllDevicesMenuItem_Click(object sender, System.EventArgs e)
+{
+	    ED.stop_request=false;
+	    requesting=true;
+	    PtncThread=new System.Threading.Thread(new System.Threading.ThreadStart(RequestAllPtnch));
+	    PtncThread.Start();
+}
+
+/// <summary>
+/// Requests number and version of the meter position on the focused grid row.
+/// </summary>
+private void RequestDeviceMenuItem_Click(object sender, System.EventArgs e)
+{
+	    if(grid1.Selection.FocusRow==null ||grid1.Selection.FocusRow.Index<1|| grid1.Selection.FocusRow.Index>grid1.RowsCount-1)return;
+	    int rowIndex=grid1.Selection.FocusRow.Index-1;
+	    ED.ptnch.ip=SD.ptnc_list[rowIndex].ip;
+	    ED.ptnch.port=SD.ptnc_list[rowIndex].port;
+	    ED.ptnc_index=rowIndex;
+	    ED.stop_request=false;
+	    requesting=true;
+	    PtncThread=new System.Threading.Thread(new System.Threading.ThreadStart(RequestPtnch));
+	    PtncThread.Start();
+}
+
+/// <summary>
+/// Ends a running request; RequestAllPtnch then reports the end and PtncInfo clears requesting.
+/// </summary>
+private void StopRequestMenuItem_Click(object sender, System.EventArgs e)
+{
+	    ED.stop_request=true;
+}
+
+/// <summary>
+/// Automatic mode: the run goes through every checked profile.
+/// </summary>
+private void AutoMenuItem_Click(object sender, System.EventArgs e)
+{
+	    AutoMenuItem.CheckState=CheckState.Checked;
+	    PoluAutoMenuItem.CheckState=CheckState.Unchecked;
+}
+
+/// <summary>
+/// Semi-automatic mode: the run tests one profile until Stop, meters are restarted or disabled by
+/// the operator.
+/// </summary>
+private void PoluAutoMenuItem_Click(object sender, System.EventArgs e)
+{
+	    PoluAutoMenuItem.CheckState=CheckState.Checked;
+	    AutoMenuItem.CheckState=CheckState.Unchecked;
+}
 }
 }

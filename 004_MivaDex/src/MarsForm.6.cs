@@ -55,7 +55,7 @@ namespace MivaDex {
                     SD.prof_list.Clear();
                     SD.prof_list.AddRange(MD.prof_list);
                     int iDiv = 0;
-                    if(MD.VotageDivider>=0 && MD.VotageDivider <= 2) 
+                    if(MD.VotageDivider>=0 && MD.VotageDivider <= 3) 
                     {
                         iDiv = MD.VotageDivider;
                     }

@@ -689,6 +689,65 @@ namespace MivaDex
         }
 
         /// <summary>
+        /// обработчик нажатия на кнопку запуска поверки: поверка отмеченных профилей выбранного
+        /// номинального режима, начиная с первого отмеченного (OnAutomatMeterCalibr, шаг NONE)
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void StartPovButton_Click(object sender, EventArgs e)
+        {
+            int i, k1;
+            // f_prof - смещение первого профиля режима в SD.prof_list, как в ProfListView_ItemSelectionChanged
+            f_prof = 0;
+            for (i = 0; i < index_mode; i++)
+            {
+                k1 = f_prof;
+                while (k1 < SD.prof_list.Count)
+                {
+                    if (SD.prof_list[k1].mode == SD.NominalBlock[i].number)
+                        f_prof++;
+                    k1++;
+                }
+            }
+            for (c_prof = 0; c_prof < ProfListView.Items.Count; c_prof++)
+                if (ProfListView.Items[c_prof].Checked)
+                    break;
+            if (c_prof == ProfListView.Items.Count)
+                return;
+
+            // на время поверки блокируется то, что восстанавливает шаг STOP_POV
+            poverka = true;
+            if (AutoMenuItem.Checked)
+                ProfListView.CheckBoxes = false;
+            if (SD.MetodType == 1)
+                for (i = 0; i < SD.ptnc_list.Count; i++)
+                    grid1[i + 1, 2].DataModel.EnableEdit = false;
+            ProfileGroupBox.Enabled = false;
+            panel8.Enabled = false;
+            StartPovButton.Enabled = false;
+            MetodButton.Enabled = false;
+            LoadResultsButton.Enabled = false;
+            SaveResultsButton.Enabled = false;
+            SaveAllResults.Enabled = false;
+            ReportButton.Enabled = false;
+            NomButton.Enabled = false;
+            NominalComboBox.Enabled = false;
+            FileMenuItem.Enabled = false;
+            ModeMenuItem.Enabled = false;
+            OptionsMenuItem.Enabled = false;
+            StopPovButton.Enabled = true;
+            StateLabel.Visible = true;
+            progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+
+            ED.stop_request = false;
+            SD.State = METER_POV.NONE;
+            if (k != null)
+            {
+                k.Invoke();
+            }
+        }
+
+        /// <summary>
         /// обработчик нажатия на кнопку завершения текущего импульса
         /// </summary>
         /// <param name="sender"></param>
@@ -713,6 +772,40 @@ namespace MivaDex
             stop_pov = true;
             was_stop_pov = true;
             MainTimer.Start();
+        }
+
+        /// <summary>
+        /// Шаг NONE: ждет окончания потоков опроса эталона, генератора, ПТНЧ и ИВТМ-7, затем
+        /// READ_METEO_DATA или SET_LIM. После остановки ждет окончания рабочих потоков (шаг
+        /// WAIT_TIME завершает CalcTimer) и выключает генерацию (GEN_OFF, далее STOP_POV).
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void MainTimer_Tick(object sender, EventArgs e)
+        {
+            if (stop_pov)
+            {
+                if (SD.State == METER_POV.WAIT_TIME || (EmThread != null && EmThread.IsAlive) || (GenThread != null && GenThread.IsAlive)
+                    || (PtncThread != null && PtncThread.IsAlive) || (MeteoThread != null && MeteoThread.IsAlive))
+                    return;
+                MainTimer.Stop();
+                stop_pov = false;
+                SD.State = METER_POV.GEN_OFF;
+            }
+            else
+            {
+                if (et_thread == 0 || gen_thread == 0 || ptnc_thread == 0 || meteo_thread == 0)
+                    return;
+                MainTimer.Stop();
+                if (AutoMenuItem.Checked && SD.IsMeteoDeviceEnabled)
+                    SD.State = METER_POV.READ_METEO_DATA;
+                else
+                    SD.State = METER_POV.SET_LIM;
+            }
+            if (k != null)
+            {
+                k.Invoke();
+            }
         }
 
         /// <summary>

@@ -13,26 +13,6 @@ using DeviceExchange;
 
 namespace MivaDex
 {
-    public struct UppuData
-    {
-        public DynamicExch et_proto;
-        public DynamicExch gen_proto;
-        public PtnchInfo ptnc;
-        public MeteoInfo meteo_dev;
-        public VersionsESE versions;
-        public SetChangeData et_em;
-        public SetChangeData gen;
-    }
-
-    public class __ProfInfo
-    {
-        public double UaMax, UbMax, UcMax, IaMax, IbMax, IcMax, Uab, Ubc, Uca;
-        public __ProfInfo()
-        {
-            UaMax = UbMax = UcMax = IaMax = IbMax = IcMax = Uab = Ubc = Uca = 0;
-        }
-    }
-
 
     public partial class MarsForm : System.Windows.Forms.Form
     {

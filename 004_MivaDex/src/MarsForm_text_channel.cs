@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using LayoutManager;
 using SourceGrid2.Cells; // This namespace contains all the cells that can be added to a grid.
 using SourceGrid2.Cells.Real;
-using Device;
-using DataTable;
 using System.Collections.Generic;
 using SourceLibrary;
 using System.Drawing;
@@ -380,7 +377,7 @@ namespace MivaDex
                                 {
                                     // Each row gets its own editable combo box, filled from the
                                     // ParList just built and showing its first entry.
-                                    grid1[i + 1, 2] = new Real.ComboBox(ParList[0], typeof(String), ParList, true);
+                                    grid1[i + 1, 2] = new SourceGrid2.Cells.Real.ComboBox(ParList[0], typeof(String), ParList, true);
                                     grid1[i + 1, 2].DataModel.EnableEdit = true;
                                     grid1[i + 1, 2].VisualModel = vmodel1;
                                     grid1[i + 1, 3].Value = "";
@@ -448,7 +445,7 @@ namespace MivaDex
                         {
                             vmodel2.BackColor = Color.DarkGray;
                             vmodel2.TextAlignment = SourceLibrary.Drawing.ContentAlignment.MiddleRight;
-                            grid1[i, 2] = new Real.ComboBox(ParList[0], typeof(String), ParList, true);
+                            grid1[i, 2] = new SourceGrid2.Cells.Real.ComboBox(ParList[0], typeof(String), ParList, true);
                             grid1[i, 2].DataModel.EnableEdit = true;
                             grid1[i, 2].VisualModel = vmodel2;
                         }

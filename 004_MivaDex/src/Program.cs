@@ -16,6 +16,7 @@ namespace MivaDex
     static void Main()
     {
       Application.EnableVisualStyles();
+      Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
       Application.SetCompatibleTextRenderingDefault(false);
       Application.Run(new MarsForm());
     }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
-using CommonResources;
 using Microsoft.Win32;
 
 namespace MivaDex

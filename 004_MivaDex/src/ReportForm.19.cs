@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ReferenceMaster;
-using GParser;
 
 using SourceGrid2;
 using SourceGrid2.Cells;

@@ -10,17 +10,6 @@ namespace MivaDex
 {
 	public partial class ReportForm : System.Windows.Forms.Form
 	{
-		public int	MetodType;
-		public List<DataView> data_list;
-		public List<__NominalData> NominalBlock;
-		#region Windows Form Designer generated code
-		private System.Windows.Forms.ToolStripComboBox NominalComboBox;
-		private System.Windows.Forms.DataGrid ResDataGrid;
-		#endregion
-
-		private System.Windows.Forms.DataGrid Res2DataGrid;
-		private System.Windows.Forms.DataGrid Res3DataGrid;
-		private System.Windows.Forms.DataGrid Res4DataGrid;
 		/// <summary>
 		/// Shows the one grid that fits the picked nominal and hides the other three, so only a
 		/// single result table is visible and docked to fill the form.

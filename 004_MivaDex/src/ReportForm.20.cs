@@ -13,9 +13,7 @@ using System.Security.Permissions;
 using MivaDex;
 using SourceGrid2;
 using SourceGrid2.Cells.Real;
-using SourceGrid2.Cells.Virtual;
 using System.Diagnostics.CodeAnalysis;
-using Device;
 using DeviceExchange;
 using SourceLibrary;
 

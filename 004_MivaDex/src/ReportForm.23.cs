@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Xml.Serialization;
 
-using SourceGrid;
-using SourceGrid.Cells;
 using DeviceExchange;
 using DataCnv;
 

@@ -35,7 +35,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("PreobString")+": "+DeviceName});		
 			f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -51,7 +51,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("SerialNumberString1")+": "+Number});
 			f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -68,7 +68,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("InputRangeMeasuringString")+": ["+System.Convert.ToString(PerMin)+" ... "+System.Convert.ToString(PerMax)+"] "+LocRM.GetString("WattString")});
 			f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -84,7 +84,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("OutputRangeMeasuringString")+": "+StrPreobOutput});
 			f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -100,7 +100,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("YearOfReleaseString1")+": "+Year});
 			
@@ -114,7 +114,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("ClassString1")+": "+System.Convert.ToString(Class)});
 			
@@ -128,7 +128,7 @@ namespace MivaDex
 			cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 			args = new Object[]{cell,cell1};
 			range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-			args[0]=true;
+			args=new Object[]{true};
 			range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 			cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("SchemConnectionString1")+": "+LocRM.GetString("Ph34String1")});
 
@@ -148,7 +148,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("MeteoParametersString")});
 				f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -164,7 +164,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("TemperatureString")+": "+IvtmInfo.temperature+" C"});
 				
@@ -178,7 +178,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("DavlenieString")+": "+IvtmInfo.davlenie+" "+LocRM.GetString("DavlenieOboznString")});
 				
@@ -192,7 +192,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("VlazhnostString")+": "+IvtmInfo.vlazhnost+" %"});
 				// Seven rows: the title row 14, the blank row 15, rows 16 to 18, and two spacer
@@ -372,7 +372,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("NominalValuesString")+": "});
 				f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
@@ -387,7 +387,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("PhaseVoltageString")+": "+
 					                            System.Convert.ToString(NominalBlock[i].Unom)+" "+LocRM.GetString("VoltString")});		
@@ -401,7 +401,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("LineVoltageString")+": "+
 					                            System.Convert.ToString(NominalBlock[i].ULinnom)+" "+LocRM.GetString("VoltString")});
@@ -415,7 +415,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				cell.GetType().InvokeMember("Value",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,cell,new Object[]{LocRM.GetString("CurrentString")+": "+
 					                            System.Convert.ToString(NominalBlock[i].Inom)+" "+LocRM.GetString("AmperString")});
@@ -571,7 +571,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);				
 				args = new Object[2];
 				args[0]=sost+5;
@@ -582,7 +582,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				
 
@@ -726,7 +726,7 @@ namespace MivaDex
 						cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 						args = new Object[]{cell,cell1};
 						range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-						args[0]=true;
+						args=new Object[]{true};
 						range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 						args = new Object[2];
 						args[0]=sost+5+t;
@@ -743,7 +743,7 @@ namespace MivaDex
 						cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 						args = new Object[]{cell,cell1};
 						range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-						args[0]=true;
+						args=new Object[]{true};
 						range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 						
 						// Left edge for each data cell in columns 2 to 15 and in column 17. Column
@@ -937,7 +937,7 @@ namespace MivaDex
 				cell1= worksheet.GetType().InvokeMember("Cells",BindingFlags.GetProperty,null,worksheet, args);
 				args = new Object[]{cell,cell1};
 				range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null , worksheet, args);
-				args[0]=true;
+				args=new Object[]{true};
 				range.GetType().InvokeMember("MergeCells", BindingFlags.SetProperty, null ,range , args);
 				f=range.GetType().InvokeMember("Font",System.Reflection.BindingFlags.GetProperty,null,range,null);	
 				f.GetType().InvokeMember("Bold",System.Reflection.BindingFlags.SetProperty,System.Type.DefaultBinder,f,new Object[]{true});

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection; 
 using DataCnv;
-using __Lib_MelbenorDevice;
 
 namespace MivaDex
 {
@@ -171,8 +170,10 @@ namespace MivaDex
             }
             catch (Exception)
             {
-                excelType = Type.GetTypeFromProgID(appProgID);
-                excel = Activator.CreateInstance(excelType);
+                // CreateObject starts Excel by its ProgID on Windows; under Mono it finds the class
+                // of that name among the program's assemblies (the stand-in in stubs/Office).
+                excel = Microsoft.VisualBasic.Interaction.CreateObject(appProgID);
+                excelType = excel.GetType();
             }
 
             if (excel == null)
@@ -313,8 +314,10 @@ namespace MivaDex
             new object[] { true });
 
             // Only this reference to the Excel object is released; Excel keeps running with its
-            // window shown.
-            Marshal.ReleaseComObject(excel);
+            // window shown. A managed object (the stand-in) is no COM object and has nothing to
+            // release.
+            if (Marshal.IsComObject(excel))
+                Marshal.ReleaseComObject(excel);
             // A full collection is forced so that COM wrappers without remaining references are
             // finalized and release Excel.
             GC.GetTotalMemory(true);
@@ -372,12 +375,11 @@ namespace MivaDex
                     object matchControll = System.Type.Missing;
                     object matchDiacritics = System.Type.Missing;
                     object matchPrefix = System.Type.Missing;
-                    object matchSuffix = System.Type.Missing;
 
                     find.Execute(ref findText, ref matchCase, ref matchWholeWord,
                                                  ref matchWildcards, ref matchSoundsLike, ref matchAllWordForms,
                                                  ref forward, ref format, ref matchKashida, ref replaceWithText, ref replace,
-                                                 ref replaceFormat, ref matchControll, ref matchDiacritics, ref matchPrefix, ref matchSuffix);
+                                                 ref replaceFormat, ref matchControll, ref matchDiacritics, ref matchPrefix);
 
                 }
 
@@ -417,6 +419,19 @@ namespace MivaDex
                     table.Columns.Add(ref missing);
                 }
                 table.Cell(row, col).Range.Text = val;
+            }
+            if (grid_table != null)
+            {
+                // The window's own table of a mode (ReportForm_Load): row 1 holds the column
+                // names, row 2 on the points.
+                if (row == 1)
+                    grid_table.Columns.Add(val);
+                else
+                {
+                    if (grid_table.Rows.Count < row - 1)
+                        grid_table.Rows.Add(grid_table.NewRow());
+                    grid_table.Rows[row - 2][col - 1] = val;
+                }
             }
         }
         //заполняю временное поле шаблонными данными(new)
@@ -508,7 +523,7 @@ namespace MivaDex
             int row = coord.Y; 
             int col = coord.X;
 
-            if (type == REPORT_TYPE.NORMAL)// normal
+            if (type == REPORT_TYPE.METROLOG)// normal
             {
                 if (ph == PHASING.PH_34) //3P4
                 {

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Data;
 using SourceGrid2;
 using SourceGrid2.Cells;
-using SourceGrid2.Cells.Controllers;
-using SourceGrid2.Cells.Virtual;
-using SourceGrid2.Conditions;
 using System.Reflection;
 using Microsoft.Win32;
 

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using SourceGrid2;
 using SourceGrid2.Cells.Real;
-using SourceGrid2.Cells.Virtual;
-using SourceGrid2.Cells.Views;
 
 namespace MivaDex
 {

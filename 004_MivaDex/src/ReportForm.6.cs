@@ -6,6 +6,7 @@ using System.Resources;
 using DataCnv;
 using DeviceExchange;
 using System.Reflection;
+using Microsoft.Office.Interop.Excel;
 
 namespace MivaDex
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using MivaDex;
+using Microsoft.Office.Interop.Excel;
 
 namespace MivaDex
 {
@@ -176,9 +177,9 @@ namespace MivaDex
               args = new object[2] { cell, cell1 };
               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-              args = new object[1] { xlEdge.xlEdgeLeft };
+              args = new object[1] { XlBordersIndex.xlEdgeLeft };
               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-              args = new object[1] { xlBorderWeight.xlThick };
+              args = new object[1] { XlBorderWeight.xlThick };
               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
               // Right side of the header frame along column H, rows 3..8.
@@ -189,9 +190,9 @@ namespace MivaDex
               args = new object[2] { cell, cell1 };
               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-              args = new object[1] { xlEdge.xlEdgeRight };
+              args = new object[1] { XlBordersIndex.xlEdgeRight };
               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-              args = new object[1] { xlBorderWeight.xlThick };
+              args = new object[1] { XlBorderWeight.xlThick };
               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
               // Top side along row 3, columns B..H.
@@ -202,9 +203,9 @@ namespace MivaDex
               args = new object[2] { cell, cell1 };
               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-              args = new object[1] { xlEdge.xlEdgeTop };
+              args = new object[1] { XlBordersIndex.xlEdgeTop };
               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-              args = new object[1] { xlBorderWeight.xlThick };
+              args = new object[1] { XlBorderWeight.xlThick };
               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
               // Bottom side along row 8. This must match the last header row written above.
@@ -215,9 +216,9 @@ namespace MivaDex
               args = new object[2] { cell, cell1 };
               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-              args = new object[1] { xlEdge.xlEdgeBottom };
+              args = new object[1] { XlBordersIndex.xlEdgeBottom };
               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-              args = new object[1] { xlBorderWeight.xlThick };
+              args = new object[1] { XlBorderWeight.xlThick };
               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
 
@@ -232,9 +233,9 @@ namespace MivaDex
                     args = new object[2] { cell, cell1 };
                     range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                     borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                    args = new object[1] { xlEdge.xlEdgeLeft };
+                    args = new object[1] { XlBordersIndex.xlEdgeLeft };
                     bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                    args = new object[1] { xlBorderWeight.xlThick };
+                    args = new object[1] { XlBorderWeight.xlThick };
                     bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                     args = new object[2] { 11, 8 };
@@ -244,9 +245,9 @@ namespace MivaDex
                     args = new object[2] { cell, cell1 };
                     range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                     borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                    args = new object[1] { xlEdge.xlEdgeRight };
+                    args = new object[1] { XlBordersIndex.xlEdgeRight };
                     bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                    args = new object[1] { xlBorderWeight.xlThick };
+                    args = new object[1] { XlBorderWeight.xlThick };
                     bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                     args = new object[2] { 11, 2 };
@@ -256,9 +257,9 @@ namespace MivaDex
                     args = new object[2] { cell, cell1 };
                     range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                     borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                    args = new object[1] { xlEdge.xlEdgeTop };
+                    args = new object[1] { XlBordersIndex.xlEdgeTop };
                     bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                    args = new object[1] { xlBorderWeight.xlThick };
+                    args = new object[1] { XlBorderWeight.xlThick };
                     bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                     args = new object[2] { 15, 2 };
@@ -268,9 +269,9 @@ namespace MivaDex
                     args = new object[2] { cell, cell1 };
                     range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                     borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                    args = new object[1] { xlEdge.xlEdgeBottom };
+                    args = new object[1] { XlBordersIndex.xlEdgeBottom };
                     bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                    args = new object[1] { xlBorderWeight.xlThick };
+                    args = new object[1] { XlBorderWeight.xlThick };
                     bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
               }
 
@@ -376,9 +377,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeLeft };
+                              args = new object[1] { XlBordersIndex.xlEdgeLeft };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // Right side along column N for the same rows. The header row's
@@ -391,9 +392,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeRight };
+                              args = new object[1] { XlBordersIndex.xlEdgeRight };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // Top side of the table along the title row.
@@ -404,9 +405,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // A thick line under the current row, which separates the nominal
@@ -418,9 +419,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // A thick line under the column-header row. Without it the first
@@ -432,9 +433,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // Column headers on row start_row+6. args keeps this (row, column)
@@ -523,9 +524,9 @@ namespace MivaDex
                                   args = new object[2] { start_row + 6, 2 + i };
                                   cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                   borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                  args = new object[1] { xlEdge.xlEdgeRight };
+                                  args = new object[1] { XlBordersIndex.xlEdgeRight };
                                   bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                  args = new object[1] { xlBorderWeight.xlThick };
+                                  args = new object[1] { XlBorderWeight.xlThick };
                                   bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
                               }
 
@@ -718,97 +719,97 @@ namespace MivaDex
                                       args = new object[2] { start_row + 6 + j, 2 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 3 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 4 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 5 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 6 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 7 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 8 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 9 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 10 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 11 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 13 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 14 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeRight };
+                                      args = new object[1] { XlBordersIndex.xlEdgeRight };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       // j only advances for rows actually written, so after the
@@ -827,9 +828,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
                               
                               // Next table position: the rows used plus shift_tables. Example:
@@ -918,9 +919,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeLeft };
+                              args = new object[1] { XlBordersIndex.xlEdgeLeft };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row, 9 };
@@ -930,9 +931,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeRight };
+                              args = new object[1] { XlBordersIndex.xlEdgeRight };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // Top side along the title row, columns B..I.
@@ -943,9 +944,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // A thick line above the column headers and another one under them,
@@ -957,9 +958,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row + 6, 2 };
@@ -969,9 +970,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
 
@@ -1032,9 +1033,9 @@ namespace MivaDex
                                   args = new object[2] { start_row + 6, 2 + i };
                                   cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                   borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                  args = new object[1] { xlEdge.xlEdgeRight };
+                                  args = new object[1] { XlBordersIndex.xlEdgeRight };
                                   bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                  args = new object[1] { xlBorderWeight.xlThick };
+                                  args = new object[1] { XlBorderWeight.xlThick };
                                   bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
                               }
 
@@ -1113,57 +1114,57 @@ namespace MivaDex
                                       args = new object[2] { start_row + 6 + j, 2 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 3 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 4 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 5 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 6 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 8 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 9 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeRight };
+                                      args = new object[1] { XlBordersIndex.xlEdgeRight };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       j++;
@@ -1179,9 +1180,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);                            
                               // Advances past the table plus the shift_tables gap, exactly as in
                               // type 0.
@@ -1271,9 +1272,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeLeft };
+                              args = new object[1] { XlBordersIndex.xlEdgeLeft };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row, 14 };
@@ -1283,9 +1284,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeRight };
+                              args = new object[1] { XlBordersIndex.xlEdgeRight };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row, 2 };
@@ -1295,9 +1296,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row + 5, 2 };
@@ -1307,9 +1308,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               args = new object[2] { start_row + 6, 2 };
@@ -1319,9 +1320,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeBottom };
+                              args = new object[1] { XlBordersIndex.xlEdgeBottom };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                               // Header row written by changing only args[1], so nothing may
@@ -1399,9 +1400,9 @@ namespace MivaDex
                                   args = new object[2] { start_row + 6, 2 + i };
                                   cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                   borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                  args = new object[1] { xlEdge.xlEdgeRight };
+                                  args = new object[1] { XlBordersIndex.xlEdgeRight };
                                   bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                  args = new object[1] { xlBorderWeight.xlThick };
+                                  args = new object[1] { XlBorderWeight.xlThick };
                                   bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
                               }
 
@@ -1565,97 +1566,97 @@ namespace MivaDex
                                       args = new object[2] { start_row + 6 + j, 2 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 3 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 4 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 5 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 6 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 7 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 8 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 9 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 10 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 11 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 13 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeLeft };
+                                      args = new object[1] { XlBordersIndex.xlEdgeLeft };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       args = new object[2] { start_row + 6 + j, 14 };
                                       cell = worksheet.GetType().InvokeMember("Cells", BindingFlags.GetProperty, null, worksheet, args);
                                       borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
-                                      args = new object[1] { xlEdge.xlEdgeRight };
+                                      args = new object[1] { XlBordersIndex.xlEdgeRight };
                                       bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                                      args = new object[1] { xlBorderWeight.xlThick };
+                                      args = new object[1] { XlBorderWeight.xlThick };
                                       bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);
 
                                       j++;
@@ -1671,9 +1672,9 @@ namespace MivaDex
                               args = new object[2] { cell, cell1 };
                               range = worksheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, worksheet, args);
                               borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
-                              args = new object[1] { xlEdge.xlEdgeTop };
+                              args = new object[1] { XlBordersIndex.xlEdgeTop };
                               bb = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-                              args = new object[1] { xlBorderWeight.xlThick };
+                              args = new object[1] { XlBorderWeight.xlThick };
                               bb.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, bb, args);                            
                               // Moves start_row below this table plus the shift_tables gap. The
                               // test date row ends up there when this is the last block.

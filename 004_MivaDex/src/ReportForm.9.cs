@@ -6,14 +6,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Data;
 using DeviceExchange;
-using MelbenorCalibration;
 using DataCnv;
-using IvtmModem;
-using DriversForm;
-using DavlenieModem;
-using Ktr102Modem;
 using System.Drawing.Imaging;
 using SourceGrid2;
+using Microsoft.Office.Interop.Excel;
 
 namespace MivaDex
 {
@@ -195,7 +191,7 @@ namespace MivaDex
 			// overwritten.
 			args = new object[1]{XlBordersIndex.xlEdgeLeft};
 			border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-			args[0] = XlBordersIndex.xlThin;
+			args[0] = XlBorderWeight.xlThin;
 			border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 			args = new object[2] { 3, 8 };
@@ -208,7 +204,7 @@ namespace MivaDex
 			borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 			args = new object[1]{XlBordersIndex.xlEdgeRight};
 			border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-			args[0] = XlBordersIndex.xlThin;
+			args[0] = XlBorderWeight.xlThin;
 			border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 			args = new object[2]{3, 2};
@@ -221,7 +217,7 @@ namespace MivaDex
 			borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 			args = new object[1]{XlBordersIndex.xlEdgeTop};
 			border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-			args[0] = XlBordersIndex.xlThin;
+			args[0] = XlBorderWeight.xlThin;
 			border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 			args = new object[2]{8, 2};
@@ -234,7 +230,7 @@ namespace MivaDex
 			borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 			args = new object[1]{XlBordersIndex.xlEdgeBottom};
 			border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-			args[0] = XlBordersIndex.xlThin;
+			args[0] = XlBorderWeight.xlThin;
 			border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 			// Frame around the weather rows 11 to 15, drawn the same way as the header frame.
@@ -252,7 +248,7 @@ namespace MivaDex
 				borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 				args = new object[1]{XlBordersIndex.xlEdgeLeft};
 				border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-				args[0] = XlBordersIndex.xlThin;
+				args[0] = XlBorderWeight.xlThin;
 				border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 				args = new object[2] {11, 8};
@@ -265,7 +261,7 @@ namespace MivaDex
 				borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 				args = new object[1]{XlBordersIndex.xlEdgeRight};
 				border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-				args[0] = XlBordersIndex.xlThin;
+				args[0] = XlBorderWeight.xlThin;
 				border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 				args = new object[2] {11, 2};
@@ -278,7 +274,7 @@ namespace MivaDex
 				borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 				args = new object[1]{XlBordersIndex.xlEdgeTop};
 				border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-				args[0] = XlBordersIndex.xlThin;
+				args[0] = XlBorderWeight.xlThin;
 				border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 				args = new object[2] {15, 2};
@@ -291,7 +287,7 @@ namespace MivaDex
 				borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 				args = new object[1]{XlBordersIndex.xlEdgeBottom};
 				border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-				args[0] = XlBordersIndex.xlThin;
+				args[0] = XlBorderWeight.xlThin;
 				border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 			}
 
@@ -392,7 +388,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeLeft};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 14};
@@ -405,7 +401,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeRight};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 2};
@@ -418,7 +414,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					// The bottom edges of rows +5 and +6 draw one line between the captions and
@@ -433,7 +429,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line + 6, 2};
@@ -446,7 +442,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					// Column headers: 2 point number, 3 to 5 line voltages, 6 to 8 phase currents,
@@ -517,7 +513,7 @@ namespace MivaDex
 						borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 						args = new object[1]{XlBordersIndex.xlEdgeRight};
 						border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-						args[0] = XlBordersIndex.xlThin;
+						args[0] = XlBorderWeight.xlThin;
 						border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					}
 
@@ -678,7 +674,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 3};
@@ -686,7 +682,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 4};
@@ -694,7 +690,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 5};
@@ -702,7 +698,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 6};
@@ -710,7 +706,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 7};
@@ -718,7 +714,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 8};
@@ -726,7 +722,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 9};
@@ -734,7 +730,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 10};
@@ -742,7 +738,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 11};
@@ -750,7 +746,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 13};
@@ -758,7 +754,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 14};
@@ -766,7 +762,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeRight};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 							// Advanced only for shown points, so after the loop u equals the
 							// number of shown points plus one.
@@ -789,7 +785,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					// The next block starts shift_tables rows below the closing row. Example:
 					// starting_line 18 and three shown points leave u = 4. The data sits in rows
@@ -882,7 +878,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeLeft};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 9};
@@ -895,7 +891,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeRight};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 2};
@@ -908,7 +904,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line + 5, 2};
@@ -921,7 +917,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line + 6, 2};
@@ -934,7 +930,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					// Column headers: 2 point number, 3 to 5 line voltages, 6 and 7 merged for the
@@ -987,7 +983,7 @@ namespace MivaDex
 						borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 						args = new object[1]{XlBordersIndex.xlEdgeRight};
 						border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-						args[0] = XlBordersIndex.xlThin;
+						args[0] = XlBorderWeight.xlThin;
 						border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					}
 
@@ -1055,7 +1051,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 3};
@@ -1063,7 +1059,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 4};
@@ -1071,7 +1067,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 5};
@@ -1079,7 +1075,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 6};
@@ -1087,7 +1083,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 8};
@@ -1095,7 +1091,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 9};
@@ -1103,7 +1099,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeRight};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 							u++;
 						}
@@ -1121,7 +1117,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					// The next block starts shift_tables rows below the closing row, as in type 0.
 					starting_line = starting_line + 6 + u + shift_tables;
@@ -1210,7 +1206,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeLeft};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 14};
@@ -1223,7 +1219,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeRight};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line, 2};
@@ -1236,7 +1232,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line + 5, 2};
@@ -1249,7 +1245,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					args = new object[2]{starting_line + 6, 2};
@@ -1262,7 +1258,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeBottom};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 					// These headers differ from type 0 only in columns 11 and 13.
@@ -1326,7 +1322,7 @@ namespace MivaDex
 						borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 						args = new object[1]{XlBordersIndex.xlEdgeRight};
 						border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-						args[0] = XlBordersIndex.xlThin;
+						args[0] = XlBorderWeight.xlThin;
 						border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					}
 
@@ -1452,7 +1448,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 3};
@@ -1460,7 +1456,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 4};
@@ -1468,7 +1464,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 5};
@@ -1476,7 +1472,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 6};
@@ -1484,7 +1480,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 7};
@@ -1492,7 +1488,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 8};
@@ -1500,7 +1496,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 9};
@@ -1508,7 +1504,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 10};
@@ -1516,7 +1512,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 11};
@@ -1524,7 +1520,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 13};
@@ -1532,7 +1528,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeLeft};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 
 							args = new object[2]{starting_line + 6 + u, 14};
@@ -1540,7 +1536,7 @@ namespace MivaDex
 							borders = cell.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, cell, null);
 							args = new object[1]{XlBordersIndex.xlEdgeRight};
 							border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-							args[0] = XlBordersIndex.xlThin;
+							args[0] = XlBorderWeight.xlThin;
 							border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 							u++;
 						}
@@ -1558,7 +1554,7 @@ namespace MivaDex
 					borders = range.GetType().InvokeMember("Borders", BindingFlags.GetProperty, null, range, null);
 					args = new object[1]{XlBordersIndex.xlEdgeTop};
 					border = borders.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, borders, args);
-					args[0] = XlBordersIndex.xlThin;
+					args[0] = XlBorderWeight.xlThin;
 					border.GetType().InvokeMember("Weight", BindingFlags.SetProperty, null, border, args);
 					// The next block starts shift_tables rows below the closing row.
 					starting_line = starting_line + 6 + u + shift_tables;

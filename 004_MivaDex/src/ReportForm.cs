@@ -104,6 +104,7 @@ namespace MivaDex
 		public object f;
 		public object bb;
 		public object borders;
+		public object item, item1, border, xlBorder; // линии рамки, как bb
 
     
         private Microsoft.Office.Interop.Excel.Worksheet ws;

@@ -473,6 +473,49 @@ namespace MivaDex
         CHUVSTV
     }
 
+    // Коды результата обмена с прибором (там, где не написаны числами 0 и 0xFF).
+    internal static class DEVICE_EXCHANGE_RESULT_CODES
+    {
+        public const byte SUCCES = 0, EXECUTION_ERROR = 0xFF;
+    }
+
+    // Методика: 0 - счетчик (SD.MetodType).
+    internal static class METHOD_TYPE
+    {
+        public const int IZER = 0;
+    }
+
+    // Состояние результата (__meter_res.state) и прибора: 0 - нет, 1 - выполнен, 2 - идет проход.
+    internal enum PROFSTATE
+    {
+        OFF = 0,
+        ON,
+        WORK
+    }
+
+    internal static class ControllerState
+    {
+        public const int Idle = 0;
+    }
+
+    // Тип номинального блока (__NominalData.Type): 0 - погрешность, 1 - самоход, 2 - чувствительность.
+    internal static class Block
+    {
+        internal enum nominal_block_types { Current = 0, Tension, Power }
+    }
+
+    internal enum TypeBlock
+    {
+        Error = 0,
+        Samohod,
+        Chuvstv
+    }
+
+    internal static class State
+    {
+        public const byte FINISHED = 1;
+    }
+
 
     public enum _Lang
     {

@@ -1581,6 +1581,12 @@ namespace MivaDex {
             }
         }
         
+        internal static string VoltageDividerString {
+            get {
+                return ResourceManager.GetString("VoltageDividerString", resourceCulture);
+            }
+        }
+        
         internal static string VoltageString {
             get {
                 return ResourceManager.GetString("VoltageString", resourceCulture);
