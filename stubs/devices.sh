@@ -7,7 +7,9 @@
 #   devices.sh start [DIR]  socat pty pairs DIR/NAME <-> DIR/NAME.dev for the meter, generator
 #                           and IVTM ports named in the settings, then the stand-in program
 #                           (working folder DIR, default .); settings: DIR/devices.cfg if there,
-#                           else stubs/devices.cfg
+#                           else stubs/devices.cfg. Where DIR has no ptnclist.ptnc (the program's
+#                           list of devices under test), it writes one that points at the counters
+#                           on 127.0.0.1
 #   devices.sh stop [DIR]   stops what start started (pids in DIR/devices.pids)
 set -e
 STUBS=$(cd "$(dirname "$0")" && pwd)
@@ -37,6 +39,7 @@ start)
         [ -e "$DIR/$p.dev" ] || { echo "socat failed for $DIR/$p" >&2; exit 1; }
     done
     cd "$DIR"
+    [ -f ptnclist.ptnc ] || sed -n 's/^counter=\([0-9]*\) \([0-9]*\) \([^ ]*\).*/Counter \2\r127.0.0.1\r\1\r\2\r\3\r/p' "$CFG" > ptnclist.ptnc
     mono "$BIN/Debug/net48/DeviceStandIns.exe" "$CFG" </dev/null >devices.log 2>&1 &
     echo $! >> devices.pids
     n=0; until grep -q ready devices.log || [ $n -ge 100 ]; do sleep 0.1; n=$((n+1)); done
