@@ -32,7 +32,7 @@ namespace MivaDex
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(520, 260);
+            ClientSize = new System.Drawing.Size(610, 260);
 
             ModeListBox = new ListBox { Left = 10, Top = 10, Width = 230, Height = 200 };
             ModeListBox.SelectedIndexChanged += new EventHandler(ModeListBox_SelectedIndexChanged);
@@ -47,15 +47,15 @@ namespace MivaDex
             InomBox = AddBox(LocRM.GetString("CurrentString") + ", " + LocRM.GetString("AmperString"), 70, 3, out TypeLabel);
             FnomBox = AddBox(LocRM.GetString("FreqString") + ", " + LocRM.GetString("HertsString"), 100, 2, out TypeLabel);
             ConstBox = AddBox(LocRM.GetString("ConstString"), 130, 3, out ConstLabel);
-            TypeLabel = new Label { Text = LocRM.GetString("CalibrationModeString"), Left = 250, Top = 163, Width = 140 };
-            TypeComboBox = new ComboBox { Left = 390, Top = 160, Width = 120, DropDownStyle = ComboBoxStyle.DropDownList };
+            TypeLabel = new Label { Text = LocRM.GetString("CalibrationModeString"), Left = 250, Top = 163, Width = 170 };
+            TypeComboBox = new ComboBox { Left = 420, Top = 160, Width = 180, DropDownStyle = ComboBoxStyle.DropDownList };
             TypeComboBox.Items.AddRange(new object[] { LocRM.GetString("ErrorCalibrationMode"), LocRM.GetString("SamohodMode"),
                 LocRM.GetString("ChuvstvMode"), LocRM.GetString("MeterMechString") });
             TypeComboBox.SelectedIndexChanged += new EventHandler(Value_Changed);
             Controls.AddRange(new Control[] { TypeLabel, TypeComboBox });
 
-            Button ok = new Button { Text = LocRM.GetString("OkButtonString"), DialogResult = DialogResult.OK, Left = 330, Top = 222, Width = 85 };
-            Button cancel = new Button { Text = LocRM.GetString("CancelButtonString"), DialogResult = DialogResult.Cancel, Left = 425, Top = 222, Width = 85 };
+            Button ok = new Button { Text = LocRM.GetString("OkButtonString"), DialogResult = DialogResult.OK, Left = 420, Top = 222, Width = 85 };
+            Button cancel = new Button { Text = LocRM.GetString("CancelButtonString"), DialogResult = DialogResult.Cancel, Left = 515, Top = 222, Width = 85 };
             Controls.AddRange(new Control[] { ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
@@ -64,9 +64,9 @@ namespace MivaDex
 
         private NumericUpDown AddBox(string text, int top, int decimals, out Label label)
         {
-            NumericUpDown box = new NumericUpDown { Left = 390, Top = top, Width = 120, DecimalPlaces = decimals, Maximum = 1000000 };
+            NumericUpDown box = new NumericUpDown { Left = 420, Top = top, Width = 180, DecimalPlaces = decimals, Maximum = 1000000 };
             box.ValueChanged += new EventHandler(Value_Changed);
-            label = new Label { Text = text, Left = 250, Top = top + 3, Width = 140 };
+            label = new Label { Text = text, Left = 250, Top = top + 3, Width = 170 };
             Controls.Add(label);
             Controls.Add(box);
             return box;

@@ -32,31 +32,31 @@ namespace MivaDex
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(560, 330);
+            ClientSize = new System.Drawing.Size(700, 330);
 
             AddDevice(LocRM.GetString("EtalonString"), 10, out EtPortBox, out EtRateBox);
-            AddDevice(LocRM.GetString("GeneratorString"), 190, out GenPortBox, out GenRateBox);
-            GroupBox meteo = AddDevice(LocRM.GetString("MeteoParametersString"), 370, out MeteoPortBox, out MeteoRateBox);
+            AddDevice(LocRM.GetString("GeneratorString"), 240, out GenPortBox, out GenRateBox);
+            GroupBox meteo = AddDevice(LocRM.GetString("MeteoParametersString"), 470, out MeteoPortBox, out MeteoRateBox);
             meteo.Height = 150;
-            AddLabel(meteo, LocRM.GetString("NetAddressString"), 10, 80, 80);
-            AddressBox = new NumericUpDown { Left = 90, Top = 78, Width = 80, Maximum = 65535 };
-            MeteoCheckBox = new CheckBox { Text = LocRM.GetString("MeteoDeviceEnabledString"), Left = 10, Top = 110, Width = 160 };
+            AddLabel(meteo, LocRM.GetString("NetAddressString"), 10, 80, 110);
+            AddressBox = new NumericUpDown { Left = 120, Top = 78, Width = 90, Maximum = 65535 };
+            MeteoCheckBox = new CheckBox { Text = LocRM.GetString("MeteoDeviceEnabledString"), Left = 10, Top = 110, Width = 200 };
             meteo.Controls.AddRange(new Control[] { AddressBox, MeteoCheckBox });
 
-            GroupBox podstr = new GroupBox { Text = LocRM.GetString("RetrainingString"), Left = 10, Top = 170, Width = 540, Height = 110 };
-            PodstrCheckBox = new CheckBox { Text = LocRM.GetString("RetrainingString"), Left = 10, Top = 20, Width = 160 };
-            UCheckBox = new CheckBox { Text = LocRM.GetString("VoltageCorrectionString"), Left = 10, Top = 45, Width = 160 };
-            ICheckBox = new CheckBox { Text = LocRM.GetString("CurrentCorrectionString"), Left = 10, Top = 70, Width = 160 };
-            ACheckBox = new CheckBox { Text = LocRM.GetString("AngleCorrectionString"), Left = 180, Top = 45, Width = 160 };
-            PCheckBox = new CheckBox { Text = LocRM.GetString("PowerCorrectionString"), Left = 180, Top = 70, Width = 160 };
-            AddLabel(podstr, LocRM.GetString("NumMsrString"), 350, 22, 105);
-            NumZamBox = new NumericUpDown { Left = 460, Top = 20, Width = 70, Maximum = 100 };
-            AddLabel(podstr, LocRM.GetString("PauseBeforeAverageString"), 350, 57, 105);
-            NumPauseBox = new NumericUpDown { Left = 460, Top = 55, Width = 70, Maximum = 100 };
+            GroupBox podstr = new GroupBox { Text = LocRM.GetString("RetrainingString"), Left = 10, Top = 170, Width = 680, Height = 110 };
+            PodstrCheckBox = new CheckBox { Text = LocRM.GetString("RetrainingString"), Left = 10, Top = 20, Width = 200 };
+            UCheckBox = new CheckBox { Text = LocRM.GetString("VoltageCorrectionString"), Left = 10, Top = 45, Width = 200 };
+            ICheckBox = new CheckBox { Text = LocRM.GetString("CurrentCorrectionString"), Left = 10, Top = 70, Width = 200 };
+            ACheckBox = new CheckBox { Text = LocRM.GetString("AngleCorrectionString"), Left = 220, Top = 45, Width = 200 };
+            PCheckBox = new CheckBox { Text = LocRM.GetString("PowerCorrectionString"), Left = 220, Top = 70, Width = 200 };
+            AddLabel(podstr, LocRM.GetString("NumMsrString"), 430, 22, 170);
+            NumZamBox = new NumericUpDown { Left = 600, Top = 20, Width = 70, Maximum = 100 };
+            AddLabel(podstr, LocRM.GetString("PauseBeforeAverageString"), 430, 57, 170);
+            NumPauseBox = new NumericUpDown { Left = 600, Top = 55, Width = 70, Maximum = 100 };
             podstr.Controls.AddRange(new Control[] { PodstrCheckBox, UCheckBox, ICheckBox, ACheckBox, PCheckBox, NumZamBox, NumPauseBox });
 
-            Button ok = new Button { Text = LocRM.GetString("OkButtonString"), DialogResult = DialogResult.OK, Left = 370, Top = 292, Width = 85 };
-            Button cancel = new Button { Text = LocRM.GetString("CancelButtonString"), DialogResult = DialogResult.Cancel, Left = 465, Top = 292, Width = 85 };
+            Button ok = new Button { Text = LocRM.GetString("OkButtonString"), DialogResult = DialogResult.OK, Left = 510, Top = 292, Width = 85 };
+            Button cancel = new Button { Text = LocRM.GetString("CancelButtonString"), DialogResult = DialogResult.Cancel, Left = 605, Top = 292, Width = 85 };
             ok.Click += new EventHandler(OkButton_Click);
             Controls.AddRange(new Control[] { podstr, ok, cancel });
             AcceptButton = ok;
@@ -66,12 +66,12 @@ namespace MivaDex
 
         private GroupBox AddDevice(string title, int left, out ComboBox port, out ComboBox rate)
         {
-            GroupBox g = new GroupBox { Text = title, Left = left, Top = 10, Width = 180, Height = 80 };
-            AddLabel(g, LocRM.GetString("PortString"), 10, 22, 80);
-            port = new ComboBox { Left = 90, Top = 20, Width = 80 };
+            GroupBox g = new GroupBox { Text = title, Left = left, Top = 10, Width = 220, Height = 80 };
+            AddLabel(g, LocRM.GetString("PortString"), 10, 22, 110);
+            port = new ComboBox { Left = 120, Top = 20, Width = 90 };
             port.Items.AddRange(SerialPort.GetPortNames());
-            AddLabel(g, LocRM.GetString("CommunicationSpeedString"), 10, 52, 80);
-            rate = new ComboBox { Left = 90, Top = 50, Width = 80, DropDownStyle = ComboBoxStyle.DropDownList };
+            AddLabel(g, LocRM.GetString("CommunicationSpeedString"), 10, 52, 110);
+            rate = new ComboBox { Left = 120, Top = 50, Width = 90, DropDownStyle = ComboBoxStyle.DropDownList };
             foreach (int r in Rates)
                 rate.Items.Add(r);
             g.Controls.AddRange(new Control[] { port, rate });

@@ -1,0 +1,236 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MivaDex.Tests
+{
+    // The device stand-ins in a temporary folder that becomes the program's working folder (COM1..3,
+    // config.cfg): two counters on 127.0.0.1 (errors 0.05 % and 0.8 % against the limit 0.5 %)
+    // and a port where no counter answers.
+    public class AutomaticTestDevices : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "mivadex-at-" + Guid.NewGuid().ToString("N"));
+        public readonly int[] Ports = { FreePort(), FreePort(), FreePort() };
+        readonly string script;
+
+        public AutomaticTestDevices()
+        {
+            if ((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").IndexOf("ioctl_shim") < 0)
+                throw new InvalidOperationException("LD_PRELOAD lacks the ioctl shim: run eval \"$(stubs/devices.sh env)\" before dotnet test");
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "devices.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            script = Path.Combine(root, "stubs", "devices.sh");
+            Directory.CreateDirectory(Dir);
+            File.WriteAllLines(Path.Combine(Dir, "devices.cfg"), new[] { "meter=COM1", "generator=COM2", "ivtm=COM3",
+                "ivtm.address=1", "ivtm.t=25.0", "ivtm.h=45.5", "ivtm.p=736",
+                "counter=" + Ports[0] + " 4660 2.5 0.05", "counter=" + Ports[1] + " 4661 2.6 0.8" });
+            Script("start");
+        }
+
+        void Script(string cmd)
+        {
+            Process p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" " + cmd + " \"" + Dir + "\"") { UseShellExecute = false });
+            Assert.True(p.WaitForExit(300000));
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        static int FreePort()
+        {
+            using (UdpClient u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
+        }
+
+        public void Dispose()
+        {
+            Script("stop");
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    // Jobs 5 and 7 of issue 7 (request devices; the automatic test in Auto and Semi-auto) through
+    // MarsForm as Program creates it, against the device stand-ins. Message boxes are answered OK.
+    [Collection("MarsForm")]
+    public class AutomaticTestTests : IClassFixture<AutomaticTestDevices>, IDisposable
+    {
+        readonly string oldDir = Directory.GetCurrentDirectory();
+        readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+        readonly string ptnclist = Path.Combine(Application.StartupPath, "ptnclist.ptnc");
+        readonly MarsForm f;
+        readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+        int boxes;
+
+        public AutomaticTestTests(AutomaticTestDevices d)
+        {
+            Directory.SetCurrentDirectory(d.Dir);
+            using (FileStream s = File.Create("config.cfg"))
+                new BinaryFormatter().Serialize(s, new __IO_CONFIG { et_port = "COM1", et_rate = 115200, gen_port = "COM2", gen_rate = 115200,
+                    meteo_port = "COM3", meteo_rate = 9600, meteo_net_address = 1, is_meteo_device_enabled = 1 });
+            File.WriteAllText(ptnclist, string.Format("A\r127.0.0.1\r{0}\r0\r\r\nB\r127.0.0.1\r{1}\r0\r\r\nSilent\r127.0.0.1\r{2}\r0\r\r\n", d.Ports[0], d.Ports[1], d.Ports[2]));
+            f = new MarsForm();
+            f.Show();
+            Application.DoEvents();
+            answer.Tick += delegate
+            {
+                foreach (Form m in new ArrayList(Application.OpenForms))
+                    if (m.Modal && m.Visible && m.DialogResult == DialogResult.None) { boxes++; m.DialogResult = DialogResult.OK; }
+            };
+            answer.Start();
+        }
+
+        public void Dispose()
+        {
+            answer.Dispose();
+            f.Dispose();
+            File.Delete(ptnclist);
+            Directory.SetCurrentDirectory(oldDir);
+            Thread.CurrentThread.CurrentCulture = culture;
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        void Call(string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+        }
+
+        void Until(Func<bool> done, int seconds)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!done() && w.Elapsed.TotalSeconds < seconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), "state " + f.SD.State);
+        }
+
+        object Cell(int row, int col)
+        {
+            return Get<SourceGrid2.Grid>(f, "grid1")[row, col].Value;
+        }
+
+        // The image list holds blank pictures; each is given its own shade of red, so the index of
+        // the icon a cell shows can be read back (0 failed, 2 answered, 4 pass, 5 fail).
+        void MarkIcons()
+        {
+            ImageList il = Get<ImageList>(f, "imageList1");
+            il.ColorDepth = ColorDepth.Depth32Bit;
+            il.Images.Clear();
+            for (int i = 0; i < 8; i++)
+            {
+                Bitmap b = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.FromArgb(255, i * 30, 0, 0));
+                il.Images.Add(b);
+            }
+        }
+
+        int Icon(int row, int col)
+        {
+            object cell = Get<SourceGrid2.Grid>(f, "grid1")[row, col];
+            object vm = cell.GetType().GetProperty("VisualModel").GetValue(cell, null);
+            Bitmap b = (Bitmap)vm.GetType().GetProperty("Image").GetValue(vm, null);
+            return b == null ? -1 : (b.GetPixel(8, 8).R + 15) / 30;
+        }
+
+        // Two checked profiles of the selected mode.
+        void TwoProfiles()
+        {
+            MarkIcons();
+            Call("AddProfileMenuItem_Click");
+            Call("AddProfileMenuItem_Click");
+            Assert.Equal(2, Get<ListView>(f, "ProfListView").CheckedItems.Count);
+        }
+
+        // Job 5: Request all fills number and version from each counter, marks the silent one failed; Stop request ends a request.
+        [Fact]
+        public void RequestAll_FillsNumbersAndVersions_SilentFails_StopEndsIt()
+        {
+            MarkIcons();
+            Call("RequestAllDevicesMenuItem_Click");
+            Until(() => !Get<bool>(f, "requesting"), 20);
+            Assert.Equal("№ 4660; 2.5", Cell(1, 1));
+            Assert.Equal("№ 4661; 2.6", Cell(2, 1));
+            Assert.Equal(4661, f.SD.ptnc_list[1].number);
+            Assert.Equal("2.6", f.SD.ptnc_list[1].version);
+            Assert.Equal(new[] { 2, 2, 0 }, new[] { Icon(1, 1), Icon(2, 1), Icon(3, 1) });
+            Assert.Equal(2, f.SD.ptnc_list[2].enabled);
+
+            f.SD.ptnc_list[0].number = 0;
+            Call("RequestAllDevicesMenuItem_Click");
+            Call("StopRequestMenuItem_Click");
+            Until(() => !Get<bool>(f, "requesting"), 1);
+            Thread.Sleep(300);
+            Application.DoEvents();
+            Assert.Equal(0, f.SD.ptnc_list[0].number);
+        }
+
+        // Job 7, Auto: Stop ends a run in its first profile; then a whole run goes through both profiles
+        // with the weather meter, the generator, the reference meter and the counters.
+        [Fact]
+        public void Auto_StopEndsRunEarly_ThenRunTestsBothProfiles()
+        {
+            TwoProfiles();
+            Click("StartPovButton");
+            Until(() => f.SD.State == METER_POV.METER_POVERKA, 30);
+            Click("StopPovButton");
+            Until(() => !Get<bool>(f, "poverka"), 15);
+            Assert.Equal(2, boxes);         // "stop?" and "finished"
+            Assert.Equal(100, f.SD.ptnc_list[0].results[1].error);
+            Assert.Equal(0, f.SD.ptnc_list[0].results[1].state);
+
+            Click("StartPovButton");
+            Until(() => !Get<bool>(f, "poverka"), 60);
+            Assert.Equal(3, boxes);
+            Assert.Equal(25f, f.SD.IvtmInfo.temperature);
+            for (int p = 0; p < 2; p++)
+            {
+                Assert.Equal(new byte[] { 1, 1, 0 }, new[] { f.SD.ptnc_list[0].results[p].state, f.SD.ptnc_list[1].results[p].state, f.SD.ptnc_list[2].results[p].state });
+                Assert.Equal(0.05, f.SD.ptnc_list[0].results[p].error, 3);
+                Assert.Equal(0.8, f.SD.ptnc_list[1].results[p].error, 2);
+                Assert.Equal(220, f.SD.ptnc_list[0].results[p].zam.Ua, 3);     // what the meter measured of the generator
+            }
+            Assert.Equal(f.SD.ptnc_list[1].results[1].error.ToString(), Cell(2, 4));
+            Assert.Equal(new[] { 4, 5, 0 }, new[] { Icon(1, 5), Icon(2, 5), Icon(3, 1) });
+        }
+
+        // Job 7, Semi-auto: the first checked profile is tested until Stop; the counters' errors show as they come.
+        [Fact]
+        public void SemiAuto_TestsFirstProfileUntilStop()
+        {
+            TwoProfiles();
+            Click("PoluAutoMenuItem");
+            Assert.False(Get<ToolStripMenuItem>(f, "AutoMenuItem").Checked);
+            Click("StartPovButton");
+            Until(() => f.SD.ptnc_list[1].results[0].error != 100, 30);
+            Until(() => (string)Cell(2, 4) == f.SD.ptnc_list[1].results[0].error.ToString(), 5);
+            Assert.Equal(new[] { 4, 5 }, new[] { Icon(1, 5), Icon(2, 5) });
+            Assert.True(Get<bool>(f, "poverka"));
+
+            Click("StopPovButton");
+            Until(() => !Get<bool>(f, "poverka"), 15);
+            Assert.Equal(2, boxes);
+            Assert.Equal(0.05, f.SD.ptnc_list[0].results[0].error, 3);
+            Assert.Equal(new byte[] { 1, 1, 0 }, new[] { f.SD.ptnc_list[0].results[0].state, f.SD.ptnc_list[1].results[0].state, f.SD.ptnc_list[2].results[0].state });
+            Assert.Equal(100, f.SD.ptnc_list[0].results[1].error);
+        }
+
+        void Click(string item)
+        {
+            Get<ToolStripItem>(f, item).PerformClick();
+        }
+    }
+}
