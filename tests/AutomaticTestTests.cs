@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
@@ -17,43 +14,13 @@ namespace MivaDex.Tests
     // The device stand-ins in a temporary folder that becomes the program's working folder (COM1..3,
     // config.cfg): two counters on 127.0.0.1 (errors 0.05 % and 0.8 % against the limit 0.5 %)
     // and a port where no counter answers.
-    public class AutomaticTestDevices : IDisposable
+    public class AutomaticTestDevices : DevicesFixture
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "mivadex-at-" + Guid.NewGuid().ToString("N"));
         public readonly int[] Ports = { FreePort(), FreePort(), FreePort() };
-        readonly string script;
 
-        public AutomaticTestDevices()
+        protected override string[] Counters()
         {
-            if ((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").IndexOf("ioctl_shim") < 0)
-                throw new InvalidOperationException("LD_PRELOAD lacks the ioctl shim: run eval \"$(stubs/devices.sh env)\" before dotnet test");
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "devices.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            script = Path.Combine(root, "stubs", "devices.sh");
-            Directory.CreateDirectory(Dir);
-            File.WriteAllLines(Path.Combine(Dir, "devices.cfg"), new[] { "meter=COM1", "generator=COM2", "ivtm=COM3",
-                "ivtm.address=1", "ivtm.t=25.0", "ivtm.h=45.5", "ivtm.p=736",
-                "counter=" + Ports[0] + " 4660 2.5 0.05", "counter=" + Ports[1] + " 4661 2.6 0.8" });
-            Script("start");
-        }
-
-        void Script(string cmd)
-        {
-            Process p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" " + cmd + " \"" + Dir + "\"") { UseShellExecute = false });
-            Assert.True(p.WaitForExit(300000));
-            Assert.Equal(0, p.ExitCode);
-        }
-
-        static int FreePort()
-        {
-            using (UdpClient u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
-        }
-
-        public void Dispose()
-        {
-            Script("stop");
-            Directory.Delete(Dir, true);
+            return new[] { "counter=" + Ports[0] + " 4660 2.5 0.05", "counter=" + Ports[1] + " 4661 2.6 0.8" };
         }
     }
 

@@ -28,9 +28,15 @@ namespace MivaDex.Tests
             Directory.CreateDirectory(Dir);
             File.WriteAllLines(Path.Combine(Dir, "devices.cfg"), new[] {
                 "meter=COM1", "generator=COM2", "ivtm=COM3",
-                "ivtm.address=1", "ivtm.t=25.0", "ivtm.h=45.5", "ivtm.p=736",
-                "counter=" + Counter + " 4660 2.5 0.05" });
+                "ivtm.address=1", "ivtm.t=25.0", "ivtm.h=45.5", "ivtm.p=736" });
+            File.AppendAllLines(Path.Combine(Dir, "devices.cfg"), Counters());
             Script("start");
+        }
+
+        // The counters' lines of devices.cfg (a derived fixture's fields are set before this runs).
+        protected virtual string[] Counters()
+        {
+            return new[] { "counter=" + Counter + " 4660 2.5 0.05" };
         }
 
         void Script(string cmd)
@@ -40,7 +46,7 @@ namespace MivaDex.Tests
             Assert.Equal(0, p.ExitCode);
         }
 
-        static int FreePort()
+        protected static int FreePort()
         {
             using (UdpClient u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 return ((IPEndPoint)u.Client.LocalEndPoint).Port;
