@@ -67,7 +67,9 @@ namespace MivaDex
                     }
                 }
                 dt.Add(grid_table);
-                data_list.Add(new DataView(grid_table));
+                // no empty row for new entries: the table only shows results (an empty mode then
+                // gives the grid nothing to edit when it takes the focus)
+                data_list.Add(new DataView(grid_table) { AllowNew = false });
             }
             grid_table = null;
 
