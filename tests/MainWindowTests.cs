@@ -296,6 +296,7 @@ namespace MivaDex.Tests
         public void OptionsAndLanguage_AreKeptAcrossRestart()
         {
             MarsForm f = Open();
+            Assert.Equal("Файл", Get<ToolStripMenuItem>(f, "FileMenuItem").Text);
             using (new Answers(d =>
             {
                 Get<ComboBox>(d, "EtPortBox").Text = "COM7";
@@ -319,6 +320,7 @@ namespace MivaDex.Tests
             Assert.Equal(5, g.SD.MeteoNetAddress);
             Assert.True(Get<ToolStripMenuItem>(g, "EngLangMenuItem").Checked);
             Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
+            Assert.Equal("File", Get<ToolStripMenuItem>(g, "FileMenuItem").Text);
         }
 
         // Job 8: Save results of a device (.pvr), Save all, Load results and Report open the report window with them.
