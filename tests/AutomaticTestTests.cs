@@ -4,11 +4,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static MivaDex.Tests.FormTools;
 
 namespace MivaDex.Tests
 {
@@ -65,16 +65,6 @@ namespace MivaDex.Tests
             Thread.CurrentThread.CurrentUICulture = uiCulture;
         }
 
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        void Call(string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-        }
-
         void Until(Func<bool> done, int seconds)
         {
             Stopwatch w = Stopwatch.StartNew();
@@ -118,8 +108,8 @@ namespace MivaDex.Tests
         void TwoProfiles()
         {
             MarkIcons();
-            Call("AddProfileMenuItem_Click");
-            Call("AddProfileMenuItem_Click");
+            Call(f, "AddProfileMenuItem_Click");
+            Call(f, "AddProfileMenuItem_Click");
             Assert.Equal(2, Get<ListView>(f, "ProfListView").CheckedItems.Count);
         }
 
@@ -128,7 +118,7 @@ namespace MivaDex.Tests
         public void RequestAll_FillsNumbersAndVersions_SilentFails_StopEndsIt()
         {
             MarkIcons();
-            Call("RequestAllDevicesMenuItem_Click");
+            Call(f, "RequestAllDevicesMenuItem_Click");
             Until(() => !Get<bool>(f, "requesting"), 20);
             Assert.Equal("№ 4660; 2.5", Cell(1, 1));
             Assert.Equal("№ 4661; 2.6", Cell(2, 1));
@@ -138,8 +128,8 @@ namespace MivaDex.Tests
             Assert.Equal(2, f.SD.ptnc_list[2].enabled);
 
             f.SD.ptnc_list[0].number = 0;
-            Call("RequestAllDevicesMenuItem_Click");
-            Call("StopRequestMenuItem_Click");
+            Call(f, "RequestAllDevicesMenuItem_Click");
+            Call(f, "StopRequestMenuItem_Click");
             Until(() => !Get<bool>(f, "requesting"), 1);
             Thread.Sleep(300);
             Application.DoEvents();
@@ -152,15 +142,15 @@ namespace MivaDex.Tests
         public void Auto_StopEndsRunEarly_ThenRunTestsBothProfiles()
         {
             TwoProfiles();
-            Click("StartPovButton");
+            Click(f, "StartPovButton");
             Until(() => f.SD.State == METER_POV.METER_POVERKA, 30);
-            Click("StopPovButton");
+            Click(f, "StopPovButton");
             Until(() => !Get<bool>(f, "poverka"), 15);
             Assert.Equal(2, boxes);         // "stop?" and "finished"
             Assert.Equal(100, f.SD.ptnc_list[0].results[1].error);
             Assert.Equal(0, f.SD.ptnc_list[0].results[1].state);
 
-            Click("StartPovButton");
+            Click(f, "StartPovButton");
             Until(() => !Get<bool>(f, "poverka"), 60);
             Assert.Equal(3, boxes);
             Assert.Equal(25f, f.SD.IvtmInfo.temperature);
@@ -180,25 +170,20 @@ namespace MivaDex.Tests
         public void SemiAuto_TestsFirstProfileUntilStop()
         {
             TwoProfiles();
-            Click("PoluAutoMenuItem");
+            Click(f, "PoluAutoMenuItem");
             Assert.False(Get<ToolStripMenuItem>(f, "AutoMenuItem").Checked);
-            Click("StartPovButton");
+            Click(f, "StartPovButton");
             Until(() => f.SD.ptnc_list[1].results[0].error != 100, 30);
             Until(() => (string)Cell(2, 4) == f.SD.ptnc_list[1].results[0].error.ToString(), 5);
             Assert.Equal(new[] { 4, 5 }, new[] { Icon(1, 5), Icon(2, 5) });
             Assert.True(Get<bool>(f, "poverka"));
 
-            Click("StopPovButton");
+            Click(f, "StopPovButton");
             Until(() => !Get<bool>(f, "poverka"), 15);
             Assert.Equal(2, boxes);
             Assert.Equal(0.05, f.SD.ptnc_list[0].results[0].error, 3);
             Assert.Equal(new byte[] { 1, 1, 0 }, new[] { f.SD.ptnc_list[0].results[0].state, f.SD.ptnc_list[1].results[0].state, f.SD.ptnc_list[2].results[0].state });
             Assert.Equal(100, f.SD.ptnc_list[0].results[1].error);
-        }
-
-        void Click(string item)
-        {
-            Get<ToolStripItem>(f, item).PerformClick();
         }
     }
 }

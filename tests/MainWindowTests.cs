@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static MivaDex.Tests.FormTools;
 
 namespace MivaDex.Tests
 {
@@ -51,30 +51,6 @@ namespace MivaDex.Tests
             Get<FileDialog>(f, "OpenMetodFileDialog").InitialDirectory = dir;
             Get<FileDialog>(f, "SaveMetodFileDialog").InitialDirectory = dir;
             return f;
-        }
-
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static void Click(object o, string item)
-        {
-            object c = Get<object>(o, item);
-            if (c is ToolStripItem) ((ToolStripItem)c).PerformClick(); else ((Button)c).PerformClick();
-        }
-
-        // Handlers of the context menus, whose items are clicked only while the menu is open.
-        static void Call(object o, string handler)
-        {
-            try
-            {
-                o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
         }
 
         static void Focus(MarsForm f, int row)

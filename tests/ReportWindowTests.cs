@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DataCnv;
 using Xunit;
+using static MivaDex.Tests.FormTools;
 
 namespace MivaDex.Tests
 {
@@ -51,16 +52,6 @@ namespace MivaDex.Tests
             Environment.SetEnvironmentVariable("MIVADEX_OFFICE_OUT", null);
             restore();
             Directory.Delete(dir, true);
-        }
-
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static void Click(object o, string button)
-        {
-            Get<ToolStripItem>(o, button).PerformClick();
         }
 
         /// <summary>Runs act; the modal windows it opens are given, in the order they open, to the
