@@ -42,10 +42,10 @@ namespace MivaDex
             DeleteButton.Click += new EventHandler(DeleteButton_Click);
             Controls.AddRange(new Control[] { ModeListBox, add, DeleteButton });
 
-            UnomBox = AddBox(LocRM.GetString("PhaseVoltageString") + ", " + LocRM.GetString("VoltString"), 10, 2, out TypeLabel);
-            ULinnomBox = AddBox(LocRM.GetString("LineVoltageString") + ", " + LocRM.GetString("VoltString"), 40, 2, out TypeLabel);
-            InomBox = AddBox(LocRM.GetString("CurrentString") + ", " + LocRM.GetString("AmperString"), 70, 3, out TypeLabel);
-            FnomBox = AddBox(LocRM.GetString("FreqString") + ", " + LocRM.GetString("HertsString"), 100, 2, out TypeLabel);
+            UnomBox = AddBox(LocRM.GetString("PhaseVoltageString") + ", " + LocRM.GetString("VoltString"), 10, 2, out _);
+            ULinnomBox = AddBox(LocRM.GetString("LineVoltageString") + ", " + LocRM.GetString("VoltString"), 40, 2, out _);
+            InomBox = AddBox(LocRM.GetString("CurrentString") + ", " + LocRM.GetString("AmperString"), 70, 3, out _);
+            FnomBox = AddBox(LocRM.GetString("FreqString") + ", " + LocRM.GetString("HertsString"), 100, 2, out _);
             ConstBox = AddBox(LocRM.GetString("ConstString"), 130, 3, out ConstLabel);
             TypeLabel = new Label { Text = LocRM.GetString("CalibrationModeString"), Left = 250, Top = 163, Width = 170 };
             TypeComboBox = new ComboBox { Left = 420, Top = 160, Width = 180, DropDownStyle = ComboBoxStyle.DropDownList };
