@@ -233,6 +233,26 @@ namespace MivaDex.Tests
             Assert.Empty(f.SD.prof_list);
         }
 
+        // The device menu opened with the focus on the header row, and A → B / A → C after
+        // File › New (no profile selected), raise nothing and change no device or profile.
+        [Fact]
+        public void HeaderRowMenuAndCopyWithNoProfile_ChangeNothing()
+        {
+            MarsForm f = Open();
+            Call(f, "AddDeviceMenuItem_Click");
+            Call(f, "AddProfileMenuItem_Click");
+            int enabled = f.SD.ptnc_list[0].enabled;
+            Focus(f, 0);
+            ContextMenuStrip menu = Get<ContextMenuStrip>(f, "contextMenuStrip2");
+            menu.Show(Get<SourceGrid2.Grid>(f, "grid1"), System.Drawing.Point.Empty);
+            menu.Close();
+            Click(f, "NewMenuItem");
+            Click(f, "AtoBButton");
+            Click(f, "AtoCButton");
+            Assert.Equal(enabled, Assert.Single(f.SD.ptnc_list).enabled);
+            Assert.Empty(f.SD.prof_list);
+        }
+
         // Job 4: add, edit properties, delete, restart devices; the list is written at close and read at the next start.
         [Fact]
         public void Devices_EditedListIsKeptAcrossRestart()

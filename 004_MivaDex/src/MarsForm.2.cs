@@ -212,8 +212,9 @@ namespace MivaDex
 
             if (!grid1.Selection.GetRange().IsEmpty())
             {
-                // The grid row index minus 1 gives the index in ptnc_list. The header row is not
-                // checked here, so a focus on row 0 would give an index of -1.
+                // The grid row index minus 1 gives the index in ptnc_list; the header row (row 0)
+                // holds no device.
+                if (grid1.Selection.FocusRow == null || grid1.Selection.FocusRow.Index < 1) return;
                 if (SD.ptnc_list[grid1.Selection.FocusRow.Index - 1].enabled != 1)
                 {
                     DisableDeviceMenuItem.Enabled = true;

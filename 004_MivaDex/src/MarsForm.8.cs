@@ -333,11 +333,12 @@ namespace MivaDex
         /// <summary>
         /// Copies phase A's settings to phase B in the current profile. forms[0] and forms[1] hold
         /// A's voltage and current, while forms[2] and forms[3] hold B's. The copy covers the main
-        /// level, harmonics 0 to 50 with their phases, interharmonics, and the UI angle. Unlike the
-        /// edit handlers, it does not check index_profile.
+        /// level, harmonics 0 to 50 with their phases, interharmonics, and the UI angle. Like the
+        /// edit handlers, it does nothing with no profile selected.
         /// </summary>
         private void AtoBButton_Click(object sender, EventArgs e)
         {
+            if (index_profile < 0 || index_profile >= SD.prof_list.Count) return;
             SD.prof_list[index_profile].forms[2].main_garm = SD.prof_list[index_profile].forms[0].main_garm;
             SD.prof_list[index_profile].forms[3].main_garm = SD.prof_list[index_profile].forms[1].main_garm;
             SD.prof_list[index_profile].UIan[1] = SD.prof_list[index_profile].UIan[0];
@@ -364,6 +365,7 @@ namespace MivaDex
         /// </summary>
         private void AtoCButton_Click(object sender, EventArgs e)
         {
+            if (index_profile < 0 || index_profile >= SD.prof_list.Count) return;
             SD.prof_list[index_profile].forms[4].main_garm = SD.prof_list[index_profile].forms[0].main_garm;
             SD.prof_list[index_profile].forms[5].main_garm = SD.prof_list[index_profile].forms[1].main_garm;
             SD.prof_list[index_profile].UIan[2] = SD.prof_list[index_profile].UIan[0];

@@ -128,7 +128,10 @@ namespace MivaDex
         private void TemplateExport_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "Excel (*.xls;*.xlsx;*.xlt;*.xltx)|*.xls;*.xlsx;*.xlt;*.xltx|Word (*.doc;*.docx;*.dot;*.dotx;*.rtf)|*.doc;*.docx;*.dot;*.dotx;*.rtf";
+            string excelFiles = "*.xls;*.xlsx;*.xlt;*.xltx", wordFiles = "*.doc;*.docx;*.dot;*.dotx;*.rtf";
+            dialog.Filter = LocRM.GetString("TemplateFileString") + " (" + excelFiles + ";" + wordFiles + ")|" + excelFiles + ";" + wordFiles
+                + "|" + LocRM.GetString("DocExcelString") + " (" + excelFiles + ")|" + excelFiles
+                + "|" + LocRM.GetString("DocWordString") + " (" + wordFiles + ")|" + wordFiles;
             if (dialog.ShowDialog() == DialogResult.Cancel)
                 return;
 
