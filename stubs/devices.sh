@@ -5,8 +5,10 @@
 #                           SerialPort needs it to open a pty, and it must be set before mono
 #                           starts: eval "$(stubs/devices.sh env)"
 #   devices.sh start [DIR]  socat pty pairs DIR/NAME <-> DIR/NAME.dev for the meter, generator
-#                           and IVTM ports named in the settings, then the stand-in program
-#                           (working folder DIR, default .); settings: DIR/devices.cfg if there,
+#                           and IVTM ports named in the settings, then the stand-in program that
+#                           the build made (dotnet build MivaDex.sln, or dotnet test, whose test
+#                           project builds it; start builds nothing) in working folder DIR,
+#                           default .; settings: DIR/devices.cfg if there,
 #                           else stubs/devices.cfg. Where DIR has no ptnclist.ptnc (the program's
 #                           list of devices under test), it writes one that points at the counters
 #                           on 127.0.0.1
@@ -31,7 +33,8 @@ env)
     ;;
 start)
     shim
-    dotnet build "$STUBS/Devices/Devices.csproj" -nologo -v q >&2
+    EXE=$BIN/Debug/net48/DeviceStandIns.exe
+    [ -f "$EXE" ] || { echo "$EXE is missing: dotnet build MivaDex.sln first" >&2; exit 1; }
     for p in $(sed -n 's/^\(meter\|generator\|ivtm\)=//p' "$CFG"); do
         socat pty,raw,echo=0,link="$DIR/$p" pty,raw,echo=0,link="$DIR/$p.dev" </dev/null >/dev/null 2>&1 &
         echo $! >> "$DIR/devices.pids"
@@ -40,7 +43,7 @@ start)
     done
     cd "$DIR"
     [ -f ptnclist.ptnc ] || sed -n 's/^counter=\([0-9]*\) \([0-9]*\) \([^ ]*\).*/Counter \2\r127.0.0.1\r\1\r\2\r\3\r/p' "$CFG" > ptnclist.ptnc
-    mono "$BIN/Debug/net48/DeviceStandIns.exe" "$CFG" </dev/null >devices.log 2>&1 &
+    mono "$EXE" "$CFG" </dev/null >devices.log 2>&1 &
     echo $! >> devices.pids
     n=0; until grep -q ready devices.log || [ $n -ge 100 ]; do sleep 0.1; n=$((n+1)); done
     grep -q ready devices.log || { cat devices.log >&2; exit 1; }
