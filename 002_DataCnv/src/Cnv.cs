@@ -769,12 +769,12 @@ namespace DataCnv
         [FieldOffset(0)]
         public UInt16[] words;
         /// <summary>
-        /// buf_size is the element count of each array.
+        /// buf_size is the word count; the shared storage holds twice as many bytes.
         /// </summary>
         public DeviceBufer(int buf_size)
         {
             words = new UInt16[buf_size];
-            bytes = new byte[buf_size];
+            bytes = new byte[buf_size * 2];
         }
     }
 
