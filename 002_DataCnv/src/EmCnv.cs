@@ -933,6 +933,8 @@ namespace DataCnv
 
                      EmInfo.c_type = 6;
                   }
+                  else
+                     return false;
                }
                else
                return false;
