@@ -50,12 +50,16 @@ namespace MivaDex
            // different em_rx contents.
            if (ED.et_em.ReadFlash(0, 0x1FE3, 1) == 0)
            {
-               // If this parse fails, et_res and exist keep their previous values. This branch
-               // never resets them.
+               // If this parse fails, et_res and exist are reset so the UI sees the meter as absent.
                if (DataCnv.EmCnv.ParseSysPage(ref ED.EtDevice, ED.et_em.em_rx))
                {
                    ED.et_res = 0;
                    ED.EtDevice.exist = true;
+               }
+               else
+               {
+                   ED.et_res = 0xFF;
+                   ED.EtDevice.exist = false;
                }
            }
            else
@@ -88,8 +92,8 @@ namespace MivaDex
 
         /// <summary>
         /// Same probe as RequestEm, followed by one short measurement so the current ranges can be
-        /// shown. In the flash branch the handler in m runs only when the system page parses. In
-        /// the ReadDeviceEx branch it always runs.
+        /// shown. The handler in m runs on every path, in both the flash branch and the
+        /// ReadDeviceEx branch.
         /// </summary>
         public void RequestEmEx()
         {
@@ -135,6 +139,15 @@ namespace MivaDex
                        ED.et_res = 0xFF; 
                    }
 
+                   if (m != null)
+                   {
+                       m();
+                   }
+               }
+               else
+               {
+                   ED.EtDevice.exist = false;
+                   ED.et_res = 0xFF;
                    if (m != null)
                    {
                        m();
@@ -859,10 +872,11 @@ namespace MivaDex
                     this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
                     if (MessageBox.Show(LocRM.GetString("CalibrationErrorString23"), "MivaDex", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     {
-                        // Returning here skips k, so after Cancel the sequence is not advanced
-                        // from this handler.
+                        // After Cancel, k is invoked so the sequence processes STOP_POV.
                         SD.State = METER_POV.STOP_POV;
                         SD.EtDevice.exist = false;
+                        if (k != null)
+                            k();
                         return;
                     }
                     else
