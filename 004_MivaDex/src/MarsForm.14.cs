@@ -728,6 +728,7 @@ namespace MivaDex
 									{
 										break;
 									}
+									ED.ptnc_res = 0;
 									double num2 = 100.0;
 									// A zero meter count would divide by zero, so the error and
 									// limit stay untouched and the row keeps its previous result.
