@@ -208,7 +208,7 @@ namespace MivaDex
                 }
             }
 
-            if (index_profile < kol_p && ProfListView.Items.Count<1)
+            if (index_profile < kol_p || index_profile >= kol_p + ProfListView.Items.Count)
                 return;
             int profindex=index_profile;
 
