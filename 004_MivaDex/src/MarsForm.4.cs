@@ -778,7 +778,7 @@ namespace MivaDex
                         // Power correction scales only the phase A current (forms[1]). It needs
                         // the measured power within ±10 % of the expected value. Once it is
                         // applied, need_recalc is cleared and later retunes skip every correction.
-                        if(Power!=0 && Power <= 1.1*UIlim &&  Power >= 0.9*UIlim)
+                        if(Power!=0 && Power <= Math.Max(1.1*UIlim, 0.9*UIlim) &&  Power >= Math.Min(1.1*UIlim, 0.9*UIlim))
                         {
                             ED.GenProf.forms[1].main_garm = UIlim / Power * ED.GenProf.forms[1].main_garm;
                             
