@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using DataCnv;
 using SourceGrid2;
@@ -14,6 +15,38 @@ namespace MivaDex {
 
     public partial class MarsForm : Form 
     {
+        private sealed class MetodBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (t == null || !Allowed(t)) throw new SerializationException(typeName);
+                return t;
+            }
+
+            private static bool Allowed(Type t)
+            {
+                if (t.IsArray) return Allowed(t.GetElementType());
+                if (t.IsPrimitive || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime)) return true;
+                if (t.IsGenericType)
+                {
+                    Type d = t.GetGenericTypeDefinition();
+                    if (d != typeof(System.Collections.Generic.List<>) && !IsAppType(d)) return false;
+                    foreach (Type a in t.GetGenericArguments())
+                    {
+                        if (!Allowed(a)) return false;
+                    }
+                    return true;
+                }
+                return IsAppType(t);
+            }
+
+            private static bool IsAppType(Type t)
+            {
+                return t.Assembly == typeof(IO_Metod_Data).Assembly
+                    || t.Assembly == typeof(TSignal).Assembly;
+            }
+        }
         private void LoadMenuItem_Click(Object sender, EventArgs e)                
         {
             FileStream f = null;
@@ -24,6 +57,7 @@ namespace MivaDex {
                 f = new FileStream(OpenMetodFileDialog.FileName, FileMode.Open, FileAccess.Read);
                 int i,j;
                 BinaryFormatter formatter = new BinaryFormatter(); 
+                formatter.Binder = new MetodBinder();
                 IO_Metod_Data MD = (IO_Metod_Data)formatter.Deserialize(f); 
                 f.Close();
                 for (i = 0; i < MD.prof_list.Count; i++)
