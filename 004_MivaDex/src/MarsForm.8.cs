@@ -139,7 +139,7 @@ namespace MivaDex
                 temp = Convert.ToInt32(edPause.Text);
                 str = edPause.Text;
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 edPause.Text = str;
                 temp = Convert.ToInt32(str);
