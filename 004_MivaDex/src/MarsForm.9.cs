@@ -567,7 +567,7 @@ namespace MivaDex
                     str = this.NumImpTextBox.Text;
                 }
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 this.NumImpTextBox.Text = this.str;
                 // The reverted text is parsed as uint again, so the value stored matches what the
@@ -601,7 +601,7 @@ namespace MivaDex
                     str = this.TimePovTextBox.Text;
                 }
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 this.TimePovTextBox.Text = this.str;
                 val = Convert.ToUInt32(this.str);
@@ -665,7 +665,7 @@ namespace MivaDex
                     str = this.ExtrNumImpTextBox.Text;
                 }
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 this.ExtrNumImpTextBox.Text = this.str;
                 val = Convert.ToUInt32(this.str);
@@ -696,7 +696,7 @@ namespace MivaDex
                     str = this.ExtrTimeTextBox.Text;
                 }
             }
-            catch (FormatException)
+            catch (Exception)
             {
                 this.ExtrTimeTextBox.Text = this.str;
                 val = Convert.ToUInt32(this.str);
