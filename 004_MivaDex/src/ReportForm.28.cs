@@ -284,24 +284,26 @@ namespace MivaDex
                     start = 0; end = doc.Characters.Count;
                     Microsoft.Office.Interop.Word.Range rng = doc.Range(ref start, ref end);
                     Microsoft.Office.Interop.Word.Find fnd = rng.Find;
+                    bool marker = false;
                     switch (type_mode)
                     {
                         case REPORT_TYPE.METROLOG:  
-                            fnd.Execute("%table_metrolog%", ref missing, ref missing, ref missing,
+                            marker = fnd.Execute("%table_metrolog%", ref missing, ref missing, ref missing,
                                         ref missing, ref missing, ref missing, ref missing,
                                         ref missing, ref missing, ref missing, ref missing,
                                         ref missing, ref missing, ref missing); break;
                         case REPORT_TYPE.SAMOHOD:
-                            fnd.Execute("%table_samohod%", ref missing, ref missing, ref missing,
+                            marker = fnd.Execute("%table_samohod%", ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing); break;
                         case REPORT_TYPE.CHUVSTV:
-                            fnd.Execute("%table_chuvstv%", ref missing, ref missing, ref missing,
+                            marker = fnd.Execute("%table_chuvstv%", ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing, ref missing,
                                          ref missing, ref missing, ref missing); break;
                     }
+                    if (!marker) continue;
                      // Word tables are addressed from cell (1,1) of the new table, not from
                      // document coordinates.
                      i = 1;
@@ -326,6 +328,7 @@ namespace MivaDex
                     }
                      // The header is written into the marker's own row and column, which
                      // overwrites the marker cell.
+                     if (found == null) continue;
                      i = found.Row;
                      j = found.Column;
                 }
@@ -468,10 +471,10 @@ namespace MivaDex
                     Microsoft.Office.Interop.Word.Find fnd = rng.Find;
                     // On success rng narrows to the marker, and the table added below replaces it.
                     // Every block searches for the same marker.
-                    fnd.Execute("%table_preob%", ref missing, ref missing, ref missing,
+                    if (!fnd.Execute("%table_preob%", ref missing, ref missing, ref missing,
                                 ref missing, ref missing, ref missing, ref missing,
                                 ref missing, ref missing, ref missing, ref missing,
-                                ref missing, ref missing, ref missing);
+                                ref missing, ref missing, ref missing)) continue;
 
                     // нашли. создаем таблицу
                     i = 1; j = 1;
@@ -488,6 +491,7 @@ namespace MivaDex
                     Microsoft.Office.Interop.Excel.Range found = ws.Cells.Find("%table_preob%");
                     // Row and column of the marker. The header overwrites the marker cell and data
                     // rows go below it.
+                    if (found == null) continue;
                     i = found.Row; j = found.Column;
                 }
 
