@@ -192,7 +192,7 @@ namespace MivaDex.Tests
             Assert.Equal(10, Get<SourceGrid2.Grid>(f, "grid1").ColumnsCount);
         }
 
-        // Job 3: add a nominal mode and profiles in it, edit a value, copy phase A to B and C, delete a profile and the mode.
+        // Job 3: add a nominal mode and profiles in it, edit values, copy phase A to B and C, delete a profile and the mode.
         [Fact]
         public void NominalModesAndProfiles_AddEditCopyDelete()
         {
@@ -215,6 +215,14 @@ namespace MivaDex.Tests
             Assert.Equal(100, f.SD.prof_list[0].UNom);
             Get<TextBox>(f, "UaTextBox").Text = "57";
             Get<TextBox>(f, "IaTextBox").Text = "5";
+            // A number too long for a whole-number box is refused like other bad text.
+            foreach (string box in new[] { "edPause", "NumImpTextBox" })
+            {
+                TextBox t = Get<TextBox>(f, box);
+                t.Text = "7";
+                t.Text = "99999999999";
+                Assert.Equal("7", t.Text);
+            }
             Click(f, "AtoBButton");
             Click(f, "AtoCButton");
             DataCnv.TSignal[] forms = f.SD.prof_list[f.index_profile].forms;
