@@ -327,5 +327,21 @@ namespace MivaDex.Tests
             Assert.Contains(lines, l => l.TrimStart('\t').StartsWith(string.Join("\t", "1", "220,5", "221", "219,25", "5", "5,5", "4,75", "0,5", "0,866", "1", "1650,25", "0,12", "1")));
             Assert.Contains(lines, l => l.TrimStart('\t').StartsWith(string.Join("\t", "1", "230", "0", "0", "0", "1")));
         }
+
+        // A mode whose table has no marker in the template is left out; the rest stays.
+        [Theory]
+        [InlineData("n.docx", "word")]
+        [InlineData("n.xlsx", "excel")]
+        public void ExportToTemplate_ModeWithNoMarkerIsLeftOut(string name, string kind)
+        {
+            MarsForm f = Measured(0);
+            File.WriteAllText(Path.Combine(dir, name), "%device%\n%table_metrolog%\n");
+            Modal(() => Click(f, "ReportButton"), Report(r => Modal(() => Click(r, "ExportTemplate"), FileName(dir, name))));
+
+            string[] lines = Shown(kind).Split('\n');
+            Assert.Contains(lines, l => l.StartsWith("Dev-7"));
+            Assert.Contains(lines, l => l.TrimStart('\t').StartsWith("1\t220,5\t"));
+            Assert.DoesNotContain(lines, l => l.TrimStart('\t').StartsWith("1\t230\t"));
+        }
     }
 }
