@@ -59,7 +59,7 @@ namespace MivaDex.Tests
         }
     }
 
-    // The device clients of 003_DeviceExchange against the stand-ins, called as MivaDex calls them
+    // The device clients of DeviceExchange against the stand-ins, called as MivaDex calls them
     // (MarsForm.10/11/12/14.cs), with MivaDex's timeouts (Service_Class.cs).
     public class DeviceTests : IClassFixture<DevicesFixture>
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace MivaDex.Tests
 {
-    // Conversions of 002_DataCnv that need no device: values worked out by hand from each test's input.
+    // Conversions of DataCnv that need no device: values worked out by hand from each test's input.
     public class LibraryTests
     {
         [Fact]
