@@ -60,7 +60,7 @@ namespace MivaDex.Tests
     }
 
     // The device clients of DeviceExchange against the stand-ins, called as MivaDex calls them
-    // (MarsForm.10/11/12/14.cs), with MivaDex's timeouts (Service_Class.cs).
+    // (MarsForm.ReferenceMeter/DeviceRequests/MeterCounters/CountersAndWeather.cs), with MivaDex's timeouts (Service_Class.cs).
     public class DeviceTests : IClassFixture<DevicesFixture>
     {
         readonly DevicesFixture d;
@@ -77,7 +77,7 @@ namespace MivaDex.Tests
             return st;
         }
 
-        // GenerateProfile (MarsForm.11.cs:416): profile from the last state, load, switch on.
+        // GenerateProfile (MarsForm.DeviceRequests.cs): profile from the last state, load, switch on.
         static void Generate(GenExch gen, TProfile prof)
         {
             _GenState st = State(gen);
@@ -120,7 +120,7 @@ namespace MivaDex.Tests
             GenExch gen = Gen();
             _EmInfo info = new _EmInfo();
             __zamer zam = new __zamer();
-            // RequestEm (MarsForm.10.cs:52)
+            // RequestEm (MarsForm.ReferenceMeter.cs)
             Assert.Equal(0, em.SetEtalonMode(1, 0));
             Assert.Equal(0, em.ReadFlash(0, 0x1FE3, 1));
             Assert.True(EmCnv.ParseSysPage(ref info, em.em_rx));
@@ -140,7 +140,7 @@ namespace MivaDex.Tests
             Assert.Equal(230 * 5 * Math.Cos(Math.PI / 6), zam.PaktA, 2);
             Assert.Equal(50.5, zam.Freq, 3);
 
-            // ranges (MarsForm.10.cs:828), then a measurement from SetEtalonMode (MarsForm.11.cs:41)
+            // ranges (SetupLimits), then a measurement from SetEtalonMode (RequestModeZamer)
             ushort u = 0, i = 1;
             Assert.Equal(0, em.SetLimits(ref u, ref i));
             Assert.Equal(0, em.SetEtalonMode(0, 0));
@@ -192,7 +192,7 @@ namespace MivaDex.Tests
         [Fact]
         public void Ivtm_ReadsWeather_OtherAddressGetsNoAnswer()
         {
-            // RequestIvtm / ReadMeteoData (MarsForm.14.cs:992, 1039)
+            // RequestIvtm / ReadMeteoData (MarsForm.CountersAndWeather.cs)
             Ivtm7mExch ivtm = new Ivtm7mExch(1, Path.Combine(d.Dir, "COM3"), 9600);
             string s = null;
             _IvtmInfo info = new _IvtmInfo();
@@ -210,10 +210,10 @@ namespace MivaDex.Tests
         public void Counter_Identified_CalibrationResult_SilentCounterGivesFF()
         {
             PtnchExch p = new PtnchExch("127.0.0.1", (ushort)d.Counter);
-            // RequestPtnch (MarsForm.11.cs:785)
+            // RequestPtnch (MarsForm.DeviceRequests.cs)
             Assert.Equal(0, p.ReadDevice());
             Assert.Equal(new byte[] { 0x12, 0x34, 2, 5 }, new[] { p.r_buf[0], p.r_buf[1], p.r_buf[2], p.r_buf[3] });
-            // WorkPtncCal (MarsForm.12.cs:429-509): start, then poll until done
+            // WorkPtnc (MarsForm.MeterCounters.cs): start, then poll until done
             Assert.Equal(0, p.StartMeterCalibr(2000, 10));
             Assert.Equal(0, p.ReadResult());
             Assert.Equal(2, p.r_buf[8]);

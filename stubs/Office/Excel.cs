@@ -1,8 +1,8 @@
 // Stands in for Microsoft Excel as the report window uses it, written from its calls; only the
-// members they use. Late bound through InvokeMember (ReportForm.27.cs ExportExcelButton_Click and
+// members they use. Late bound through InvokeMember (ReportForm.Export.cs ExportExcelButton_Click and
 // the Export* methods): Application (ProgID "Excel.Application") → Workbooks → Add → Worksheets →
 // Item(1) → Cells(row, col) / Range(cell, cell) → Value, MergeCells, Font.Bold, Borders.Item(i).Weight.
-// Typed for templates (ReportForm.27.cs, ReportForm.28.cs): Worksheet, Range, Borders and enums.
+// Typed for templates (ReportForm.Export.cs, ReportForm.TemplateMeter.cs): Worksheet, Range, Borders and enums.
 // A sheet keeps every value, merged range, bold mark and border weight by cell; setting
 // Application.Visible to true writes each sheet as a tab-separated file (ShownFiles.cs):
 //   one line per row from row 1 to the last row with a value, cells from column A to the last

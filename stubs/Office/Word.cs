@@ -1,5 +1,5 @@
-// Stands in for Microsoft Word as the report window's templates use it (ReportForm.27.cs,
-// ReportForm.28.cs), written from those calls; only the members they use, plus Application,
+// Stands in for Microsoft Word as the report window's templates use it (ReportForm.Export.cs,
+// ReportForm.TemplateMeter.cs), written from those calls; only the members they use, plus Application,
 // Documents.Open and Visible to open a template and show the result. A document is the text of a
 // plain text file (UTF-8); Find.Execute finds or replaces all in it, Tables.Add puts a table in
 // place of a range. Setting Application.Visible to true writes each document as a .txt file
@@ -150,7 +150,7 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    // ComImport, so that callers may pass a string where a ref object is declared (ReportForm.28.cs).
+    // ComImport, so that callers may pass a string where a ref object is declared (ReportForm.TemplateMeter.cs).
     [ComImport, Guid("6F0C2A4B-3D58-4E1A-9B7C-2E5D8A1F4C93")]
     public interface Find
     {

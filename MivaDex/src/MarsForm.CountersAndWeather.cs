@@ -55,7 +55,7 @@ namespace MivaDex
 
 		private static readonly double[] VoltageListDividers = new double[4] { 1.0, 1.0, 10.0, 100.0 };
 
-		// Поля событий (их add/remove в MarsForm.3, 10, 11, 12 и здесь).
+		// Поля событий (их add/remove в MarsForm.Profiles, ReferenceMeter, DeviceRequests, MeterCounters и здесь).
 		private AMeterCalibr k;
 		private GetEtalonInfo l;
 		private GetEtalonInfoEx m;

@@ -17,7 +17,7 @@ namespace MivaDex
         private DataTable grid_table;
 
         /// <summary>
-        /// Fills what the callers (MarsForm.7.cs) leave to the window: the nominal modes in the
+        /// Fills what the callers (MarsForm.Files.cs) leave to the window: the nominal modes in the
         /// combo box, one table per mode in dt and data_list, the device and method details and the
         /// reference meter; then shows the first mode. A table has the columns and rows of the
         /// report's table for the method, scheme and mode type (TemplateFillHeaderMeter/Preob and
@@ -33,7 +33,7 @@ namespace MivaDex
             {
                 __NominalData nb = NominalBlock[n];
 
-                // название режима, как в главном окне (MarsForm.6.cs)
+                // название режима, как в главном окне (MarsForm.LoadMethod.cs)
                 string u = Schem == 0 ? nb.Unom + volt + ", [ " + nb.ULinnom + volt + " ]" : Schem == 1 ? nb.ULinnom + volt : nb.Unom + volt;
                 string i = nb.Inom + " " + LocRM.GetString("AmperString");
                 if (MetodType == 0)

@@ -8,7 +8,7 @@ namespace MivaDex
     {
         /// <summary>
         /// Reactive power (geometric), three elements, four wires. Writes the same sheet as
-        /// ExportPerekrReactivePowerMeter34 (ReportForm.13.cs): the same cells, merges, bold rows
+        /// ExportPerekrReactivePowerMeter34 (ReportForm.ExportPerekrReactivePowerMeter34.cs): the same cells, merges, bold rows
         /// and border lines, with the title naming the geometric power and the Q / S and Q columns
         /// taken from QreaktGeomA, B, C and S. The steps that file repeats per row and per column
         /// are loops here. Type 0 is the accuracy table, 1 creep, 2 sensitivity; any other Type
