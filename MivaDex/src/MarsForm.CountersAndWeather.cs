@@ -56,26 +56,26 @@ namespace MivaDex
 		private static readonly double[] VoltageListDividers = new double[4] { 1.0, 1.0, 10.0, 100.0 };
 
 		// Поля событий (их add/remove в MarsForm.Profiles, ReferenceMeter, DeviceRequests, MeterCounters и здесь).
-		private AMeterCalibr k;
-		private GetEtalonInfo l;
-		private GetEtalonInfoEx m;
-		private ReadZamer n;
-		private ReadShortZamer o;
-		private SetLimits p;
-		private SetEtalonMode q;
-		private ReadModeZamer r;
-		private StopModeZamer s;
-		private ReadGen t;
-		private ReadGenEx v;
-		private GenProf w;
-		private StopGenProf x;
-		private ReadPtnc y;
-		private StartPtnc z;
-		private ResultPtnc aa;
-		private ResultPtnc2 ab;
-		private ResultPtnc3 ac;
-		private GetMeteoDeviceInfo ad;
-		private ReadMeteoDataDelegate ae;
+		private AMeterCalibr automatMeterCalibr;
+		private GetEtalonInfo onGetEtalonInfo;
+		private GetEtalonInfoEx onGetEtalonInfoEx;
+		private ReadZamer onReadZamerInfo;
+		private ReadShortZamer onReadShortZamerInfo;
+		private SetLimits onSetLimits;
+		private SetEtalonMode onSetEtalonMode;
+		private ReadModeZamer onReadModeZamerInfo;
+		private StopModeZamer onStopModeZamerInfo;
+		private ReadGen onReadGen;
+		private ReadGenEx onReadGenEx;
+		private GenProf onGenProf;
+		private StopGenProf onStopGenProf;
+		private ReadPtnc onReadPtnc;
+		private StartPtnc onStartPtnc;
+		private ResultPtnc onResultPtnc;
+		private ResultPtnc2 onResultPtnc2;
+		private ResultPtnc3 onResultPtnc3;
+		private GetMeteoDeviceInfo onGetMeteoDeviceInfo;
+		private ReadMeteoDataDelegate onReadMeteoData;
 
 		public event ResultPtnc3 OnResultPtnc3
 		{
@@ -83,25 +83,25 @@ namespace MivaDex
 			{
 				// Lock-free add: retries Combine until no other thread has replaced the handler
 				// list in between, so concurrent subscriptions are not lost.
-				ResultPtnc3 resultPtnc = ac;
+				ResultPtnc3 resultPtnc = onResultPtnc3;
 				ResultPtnc3 resultPtnc2;
 				do
 				{
 					resultPtnc2 = resultPtnc;
 					ResultPtnc3 value2 = (ResultPtnc3)(object)Delegate.Combine((Delegate)resultPtnc2, (Delegate)value);
-					resultPtnc = Interlocked.CompareExchange(ref ac, value2, resultPtnc2);
+					resultPtnc = Interlocked.CompareExchange(ref onResultPtnc3, value2, resultPtnc2);
 				}
 				while ((object)resultPtnc != resultPtnc2);
 			}
 			remove
 			{
-				ResultPtnc3 resultPtnc = ac;
+				ResultPtnc3 resultPtnc = onResultPtnc3;
 				ResultPtnc3 resultPtnc2;
 				do
 				{
 					resultPtnc2 = resultPtnc;
 					ResultPtnc3 value2 = (ResultPtnc3)(object)Delegate.Remove((Delegate)resultPtnc2, (Delegate)value);
-					resultPtnc = Interlocked.CompareExchange(ref ac, value2, resultPtnc2);
+					resultPtnc = Interlocked.CompareExchange(ref onResultPtnc3, value2, resultPtnc2);
 				}
 				while ((object)resultPtnc != resultPtnc2);
 			}
@@ -111,25 +111,25 @@ namespace MivaDex
 		{
 			add
 			{
-				GetMeteoDeviceInfo getMeteoDeviceInfo = ad;
+				GetMeteoDeviceInfo getMeteoDeviceInfo = onGetMeteoDeviceInfo;
 				GetMeteoDeviceInfo getMeteoDeviceInfo2;
 				do
 				{
 					getMeteoDeviceInfo2 = getMeteoDeviceInfo;
 					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)(object)Delegate.Combine((Delegate)getMeteoDeviceInfo2, (Delegate)value);
-					getMeteoDeviceInfo = Interlocked.CompareExchange(ref ad, value2, getMeteoDeviceInfo2);
+					getMeteoDeviceInfo = Interlocked.CompareExchange(ref onGetMeteoDeviceInfo, value2, getMeteoDeviceInfo2);
 				}
 				while ((object)getMeteoDeviceInfo != getMeteoDeviceInfo2);
 			}
 			remove
 			{
-				GetMeteoDeviceInfo getMeteoDeviceInfo = ad;
+				GetMeteoDeviceInfo getMeteoDeviceInfo = onGetMeteoDeviceInfo;
 				GetMeteoDeviceInfo getMeteoDeviceInfo2;
 				do
 				{
 					getMeteoDeviceInfo2 = getMeteoDeviceInfo;
 					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)(object)Delegate.Remove((Delegate)getMeteoDeviceInfo2, (Delegate)value);
-					getMeteoDeviceInfo = Interlocked.CompareExchange(ref ad, value2, getMeteoDeviceInfo2);
+					getMeteoDeviceInfo = Interlocked.CompareExchange(ref onGetMeteoDeviceInfo, value2, getMeteoDeviceInfo2);
 				}
 				while ((object)getMeteoDeviceInfo != getMeteoDeviceInfo2);
 			}
@@ -139,25 +139,25 @@ namespace MivaDex
 		{
 			add
 			{
-				ReadMeteoDataDelegate readMeteoDataDelegate = ae;
+				ReadMeteoDataDelegate readMeteoDataDelegate = onReadMeteoData;
 				ReadMeteoDataDelegate readMeteoDataDelegate2;
 				do
 				{
 					readMeteoDataDelegate2 = readMeteoDataDelegate;
 					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)(object)Delegate.Combine((Delegate)readMeteoDataDelegate2, (Delegate)value);
-					readMeteoDataDelegate = Interlocked.CompareExchange(ref ae, value2, readMeteoDataDelegate2);
+					readMeteoDataDelegate = Interlocked.CompareExchange(ref onReadMeteoData, value2, readMeteoDataDelegate2);
 				}
 				while ((object)readMeteoDataDelegate != readMeteoDataDelegate2);
 			}
 			remove
 			{
-				ReadMeteoDataDelegate readMeteoDataDelegate = ae;
+				ReadMeteoDataDelegate readMeteoDataDelegate = onReadMeteoData;
 				ReadMeteoDataDelegate readMeteoDataDelegate2;
 				do
 				{
 					readMeteoDataDelegate2 = readMeteoDataDelegate;
 					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)(object)Delegate.Remove((Delegate)readMeteoDataDelegate2, (Delegate)value);
-					readMeteoDataDelegate = Interlocked.CompareExchange(ref ae, value2, readMeteoDataDelegate2);
+					readMeteoDataDelegate = Interlocked.CompareExchange(ref onReadMeteoData, value2, readMeteoDataDelegate2);
 				}
 				while ((object)readMeteoDataDelegate != readMeteoDataDelegate2);
 			}
@@ -305,9 +305,9 @@ namespace MivaDex
 					SD.ptnc_list[i].enabled = 2;
 					SD.ptnc_list[i].state = 1;
 				}
-				if (z != null)
+				if (onStartPtnc != null)
 				{
-					z.Invoke(ED.ptnc_index);
+					onStartPtnc.Invoke(ED.ptnc_index);
 				}
 			}
 			if (!stop_pov)
@@ -364,9 +364,9 @@ namespace MivaDex
 							SD.ptnc_list[i].state = 1;
 							SD.ptnc_list[i].enabled = 2;
 						}
-						if (ab != null)
+						if (onResultPtnc2 != null)
 						{
-							ab.Invoke(ED.ptnc_index);
+							onResultPtnc2.Invoke(ED.ptnc_index);
 						}
 					}
 				}
@@ -394,11 +394,11 @@ namespace MivaDex
 				}
 				SD.ptnc_list[i].state = 0;
 			}
-			if (ab != null)
+			if (onResultPtnc2 != null)
 			{
 				// Index -1 tells the handler that the whole run has ended rather than reporting
 				// one counter.
-				ab.Invoke(-1);
+				onResultPtnc2.Invoke(-1);
 			}
 		}
 
@@ -441,14 +441,14 @@ namespace MivaDex
 					SD.ptnc_list[i].enabled = 2;
 					SD.ptnc_list[i].state = 1;
 				}
-				if (z != null)
+				if (onStartPtnc != null)
 				{
-					z.Invoke(ED.ptnc_index);
+					onStartPtnc.Invoke(ED.ptnc_index);
 				}
 			}
-			if (z != null)
+			if (onStartPtnc != null)
 			{
-				z.Invoke(-1);
+				onStartPtnc.Invoke(-1);
 			}
 		}
 
@@ -496,9 +496,9 @@ namespace MivaDex
 						SD.ptnc_list[i].state = 1;
 						SD.ptnc_list[i].enabled = 2;
 					}
-					if (ac != null)
+					if (onResultPtnc3 != null)
 					{
-						ac.Invoke(i);
+						onResultPtnc3.Invoke(i);
 					}
 				}
 			}
@@ -522,9 +522,9 @@ namespace MivaDex
 				}
 				SD.ptnc_list[i].state = 0;
 			}
-			if (ac != null)
+			if (onResultPtnc3 != null)
 			{
-				ac.Invoke(-1);
+				onResultPtnc3.Invoke(-1);
 			}
 		}
 
@@ -572,9 +572,9 @@ namespace MivaDex
 					SD.ptnc_list[i].enabled = 2;
 					SD.ptnc_list[i].state = 1;
 				}
-				if (z != null)
+				if (onStartPtnc != null)
 				{
-					z.Invoke(ED.ptnc_index);
+					onStartPtnc.Invoke(ED.ptnc_index);
 				}
 			}
 			byte[] array = new byte[4];
@@ -650,9 +650,9 @@ namespace MivaDex
 								{
 									ED.ptnc_res = byte.MaxValue;
 								}
-								if (y != null)
+								if (onReadPtnc != null)
 								{
-									y.Invoke(i, false);
+									onReadPtnc.Invoke(i, false);
 								}
 								if (stop_pov)
 								{
@@ -762,9 +762,9 @@ namespace MivaDex
 							}
 						}
 					}
-					if (aa != null)
+					if (onResultPtnc != null)
 					{
-						aa.Invoke(ED.ptnc_index);
+						onResultPtnc.Invoke(ED.ptnc_index);
 					}
 				}
 			}
@@ -792,9 +792,9 @@ namespace MivaDex
 				SD.ptnc_list[i].restart = false;
 				SD.ptnc_list[i].pause = false;
 			}
-			if (aa != null)
+			if (onResultPtnc != null)
 			{
-				aa.Invoke(-1);
+				onResultPtnc.Invoke(-1);
 			}
 		}
 
@@ -834,9 +834,9 @@ namespace MivaDex
 					SD.ptnc_list[i].enabled = 2;
 					SD.ptnc_list[i].state = 1;
 				}
-				if (z != null)
+				if (onStartPtnc != null)
 				{
-					z.Invoke(ED.ptnc_index);
+					onStartPtnc.Invoke(ED.ptnc_index);
 				}
 			}
 			byte[] array = new byte[4];
@@ -903,9 +903,9 @@ namespace MivaDex
 								{
 									ED.ptnc_res = byte.MaxValue;
 								}
-								if (y != null)
+								if (onReadPtnc != null)
 								{
-									y.Invoke(i, false);
+									onReadPtnc.Invoke(i, false);
 								}
 								if (stop_pov)
 								{
@@ -977,9 +977,9 @@ namespace MivaDex
 							}
 						}
 					}
-					if (ab != null)
+					if (onResultPtnc2 != null)
 					{
-						ab.Invoke(ED.ptnc_index);
+						onResultPtnc2.Invoke(ED.ptnc_index);
 					}
 				}
 			}
@@ -1003,9 +1003,9 @@ namespace MivaDex
 				}
 				SD.ptnc_list[i].state = 0;
 			}
-			if (ab != null)
+			if (onResultPtnc2 != null)
 			{
-				ab.Invoke(-1);
+				onResultPtnc2.Invoke(-1);
 			}
 		}
 
@@ -1036,9 +1036,9 @@ namespace MivaDex
 				ED.IvtmInfo.exists = false;
 				ED.IvtmInfo.type = "";
 			}
-			if (ad != null)
+			if (onGetMeteoDeviceInfo != null)
 			{
-				ad();
+				onGetMeteoDeviceInfo();
 			}
 		}
 
@@ -1084,9 +1084,9 @@ namespace MivaDex
 				ED.IvtmInfo.exists = false;
 				ED.IvtmInfo.type = "";
 			}
-			if (ae != null)
+			if (onReadMeteoData != null)
 			{
-				ae();
+				onReadMeteoData();
 			}
 		}
 
@@ -1109,9 +1109,9 @@ namespace MivaDex
 					{
 						progressBar1.Style = ProgressBarStyle.Marquee;
 					}
-					if (k != null)
+					if (automatMeterCalibr != null)
 					{
-						k();
+						automatMeterCalibr();
 					}
 					return;
 				}
@@ -1119,9 +1119,9 @@ namespace MivaDex
 				// SET_LIM.
 				SD.IvtmInfo = (_IvtmInfo)ED.IvtmInfo.Clone();
 				SD.State = METER_POV.SET_LIM;
-				if (k != null)
+				if (automatMeterCalibr != null)
 				{
-					k();
+					automatMeterCalibr();
 				}
 			}
 			else

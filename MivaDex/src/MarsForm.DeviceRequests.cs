@@ -21,8 +21,8 @@ namespace MivaDex
 
         public event ReadModeZamer OnReadModeZamerInfo
         {
-            add { r += value; }
-            remove { r -= value; }
+            add { onReadModeZamerInfo += value; }
+            remove { onReadModeZamerInfo -= value; }
         }
         public void RequestModeZamer()
         {
@@ -99,16 +99,16 @@ namespace MivaDex
                     // only once on this path.
                     if ((SD.Unlim != ED.Ulim) || (SD.Inlim != ED.Ilim))
                     {
-                        if (r != null)
+                        if (onReadModeZamerInfo != null)
                         {
-                            r();
+                            onReadModeZamerInfo();
                         }
 
                         break;
                     }
-                    if (r != null)
+                    if (onReadModeZamerInfo != null)
                     {
-                        r();
+                        onReadModeZamerInfo();
                     }
                 }
                 else
@@ -117,9 +117,9 @@ namespace MivaDex
                     // result below before s is raised.
                     ED.et_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
 
-                    if (r != null)
+                    if (onReadModeZamerInfo != null)
                     {
-                        r();
+                        onReadModeZamerInfo();
                     }
 
                     break;
@@ -149,9 +149,9 @@ namespace MivaDex
 
             // s is raised after et_res holds the outcome of the final mode switch, not of the last
             // measurement.
-            if (s != null)
+            if (onStopModeZamerInfo != null)
             {
-                s();
+                onStopModeZamerInfo();
             }
         }
         /// <summary>
@@ -178,9 +178,9 @@ namespace MivaDex
                         progressBar1.Style = ProgressBarStyle.Marquee;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -202,9 +202,9 @@ namespace MivaDex
                         SD.State = METER_POV.NONE;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -236,8 +236,8 @@ namespace MivaDex
 
         public event StopModeZamer OnStopModeZamerInfo
         {
-            add { s += value; }
-            remove { s -= value; }
+            add { onStopModeZamerInfo += value; }
+            remove { onStopModeZamerInfo -= value; }
         }
         /// <summary>
         /// On success this moves the state to GEN_OFF, so the generator is switched off after the
@@ -260,9 +260,9 @@ namespace MivaDex
                         progressBar1.Style = ProgressBarStyle.Marquee;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -271,9 +271,9 @@ namespace MivaDex
 
                 SD.State = METER_POV.GEN_OFF;
 
-                if (k != null)
+                if (automatMeterCalibr != null)
                 {
-                    k.Invoke();
+                    automatMeterCalibr.Invoke();
                 }
 
                 return;
@@ -292,13 +292,13 @@ namespace MivaDex
 
         public event ReadGen OnReadGen
         {
-            add { t += value; }
-            remove { t -= value; }
+            add { onReadGen += value; }
+            remove { onReadGen -= value; }
         }
         public event ReadGenEx OnReadGenEx
         {
-            add { v += value; }
-            remove { v -= value; }
+            add { onReadGenEx += value; }
+            remove { onReadGenEx -= value; }
         }
         public void RequestGen()
         {
@@ -316,9 +316,9 @@ namespace MivaDex
                 ED.GenInfo.exists = false;
             }
 
-            if (t != null)
+            if (onReadGen != null)
             {
-                t();
+                onReadGen();
             }
         }
         /// <summary>
@@ -352,9 +352,9 @@ namespace MivaDex
                 ED.GenInfo.exists = false;
             }
 
-            if (v != null)
+            if (onReadGenEx != null)
             {
-                v();
+                onReadGenEx();
             }
         }
 
@@ -399,8 +399,8 @@ namespace MivaDex
 
         public event GenProf OnGenProf
         {
-            add { w += value; }
-            remove { w -= value; }
+            add { onGenProf += value; }
+            remove { onGenProf -= value; }
         }
         /// <summary>
         /// The steps run in a fixed order: build the profile words, load them, then send
@@ -492,9 +492,9 @@ namespace MivaDex
                 ED.GenInfo.exists = false;
             }
 
-            if (w != null)
+            if (onGenProf != null)
             {
-                w();
+                onGenProf();
             }
         }
         /// <summary>
@@ -524,9 +524,9 @@ namespace MivaDex
                         SD.need_recalc = false;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -550,9 +550,9 @@ namespace MivaDex
                         SD.State = METER_POV.PAUSE_UI;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -580,9 +580,9 @@ namespace MivaDex
                         SD.State = METER_POV.PAUSE_P;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -600,9 +600,9 @@ namespace MivaDex
                     {
                         SD.State = METER_POV.START_PREOB_PTNC;
                     }
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -619,8 +619,8 @@ namespace MivaDex
 
         public event StopGenProf OnStopGenProf
         {
-            add { x += value; }
-            remove { x -= value; }
+            add { onStopGenProf += value; }
+            remove { onStopGenProf -= value; }
         }
         /// <summary>
         /// Switches the generator off with OnOffGenerator(1) and then confirms by reading its
@@ -680,9 +680,9 @@ namespace MivaDex
                 ED.GenInfo.exists = false;
             }
 
-            if (x != null)
+            if (onStopGenProf != null)
             {
-                x();
+                onStopGenProf();
             }
         }
         public void StopGenerate()
@@ -702,9 +702,9 @@ namespace MivaDex
                         progressBar1.Style = ProgressBarStyle.Marquee;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -744,9 +744,9 @@ namespace MivaDex
                         SD.State = METER_POV.SET_LIM;
                     }
 
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
 
                     return;
@@ -766,8 +766,8 @@ namespace MivaDex
 
         public event ReadPtnc OnReadPtnc
         {
-            add { y += value; }
-            remove { y -= value; }
+            add { onReadPtnc += value; }
+            remove { onReadPtnc -= value; }
         }
         /// <summary>
         /// Reads the single meter selected by ED.ptnch and always reports it as the last one, so
@@ -793,9 +793,9 @@ namespace MivaDex
                 ED.ptnc_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
             }
 
-            if (y != null)
+            if (onReadPtnc != null)
             {
-                y(ED.ptnc_index, true);
+                onReadPtnc(ED.ptnc_index, true);
             }
         }
         /// <summary>
@@ -877,9 +877,9 @@ namespace MivaDex
                 // because the loop will not reach the final meter.
                 if (ED.stop_request)
                 {
-                    if (y != null)
+                    if (onReadPtnc != null)
                     {
-                        y(ED.ptnc_index, true);
+                        onReadPtnc(ED.ptnc_index, true);
                     }
 
                     break;
@@ -905,11 +905,11 @@ namespace MivaDex
                     ED.ptnc_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
                 }
 
-                if (y != null)
+                if (onReadPtnc != null)
                 {
                     // Only the final meter in the list is flagged last. An empty list raises y
                     // nothing at all.
-                    y(ED.ptnc_index, i == SD.ptnc_list.Count - 1);
+                    onReadPtnc(ED.ptnc_index, i == SD.ptnc_list.Count - 1);
                 }
             }
         }
@@ -962,11 +962,11 @@ namespace MivaDex
                         ED.ptnc_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
                     }
 
-                    if (y != null)
+                    if (onReadPtnc != null)
                     {
                         // Per-meter reports pass last = false. The end is signalled separately
                         // with index -1.
-                        y(ED.ptnc_index, false);
+                        onReadPtnc(ED.ptnc_index, false);
                     }
                 }
             }
@@ -974,16 +974,16 @@ namespace MivaDex
             // The pause lets the last meter's report be handled before the end marker arrives.
             Thread.Sleep(200);
 
-            if (y != null)
+            if (onReadPtnc != null)
             {
-                y(-1, false);
+                onReadPtnc(-1, false);
             }
         }
 
         public event StartPtnc OnStartPtnc
         {
-            add { z += value; }
-            remove { z -= value; }
+            add { onStartPtnc += value; }
+            remove { onStartPtnc -= value; }
         }
 
         #endregion

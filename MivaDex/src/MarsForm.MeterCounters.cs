@@ -24,7 +24,7 @@ namespace MivaDex
 				if(SD.NominalBlock[index_mode].Type != 0 && index == -1)
 				{	SD.StartIntervalTime = DateTime.Now;
 					SD.State = METER_POV.WAIT_TIME;
-					if(k != null)k();
+					if(automatMeterCalibr != null)automatMeterCalibr();
 				}
 				else
 				{
@@ -143,8 +143,8 @@ namespace MivaDex
 
 		public event ResultPtnc OnResultPtnc
 		{
-			add{aa += value;}
-			remove{aa -= value;}
+			add{onResultPtnc += value;}
+			remove{onResultPtnc -= value;}
 		}
 
 		/// <summary>
@@ -449,7 +449,7 @@ namespace MivaDex
 						SD.ptnc_list[i].state = 1;                
 					}								
 
-					if(z != null) z(ED.ptnc_index);				
+					if(onStartPtnc != null) onStartPtnc(ED.ptnc_index);				
 				}
 			}
 
@@ -531,7 +531,7 @@ namespace MivaDex
 								SD.ptnc_list[i].enabled = 2;                		
 							}
 
-							if(aa != null) aa(ED.ptnc_index);
+							if(onResultPtnc != null) onResultPtnc(ED.ptnc_index);
 						}
 					}				
 				}	
@@ -562,13 +562,13 @@ namespace MivaDex
 				SD.ptnc_list[i].state = 0;	
 			}
 
-			if(aa != null) aa(-1);
+			if(onResultPtnc != null) onResultPtnc(-1);
 		}
 
 		public event ResultPtnc2 OnResultPtnc2
 		{
-			add{ab += value;}
-			remove{ab -= value;}
+			add{onResultPtnc2 += value;}
+			remove{onResultPtnc2 -= value;}
 		}
 	}
 }

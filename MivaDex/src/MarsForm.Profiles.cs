@@ -291,8 +291,8 @@ namespace MivaDex
         
         public event AMeterCalibr AutomatMeterCalibr
         {
-            add { k += value; }
-            remove { k -= value; }
+            add { automatMeterCalibr += value; }
+            remove { automatMeterCalibr -= value; }
         }
 
         /// <summary>

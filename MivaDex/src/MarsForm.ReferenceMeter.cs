@@ -14,26 +14,26 @@ namespace MivaDex
 
         public event GetEtalonInfo OnGetEtalonInfo
         {
-            add { l += value; }
-            remove { l -= value; }
+            add { onGetEtalonInfo += value; }
+            remove { onGetEtalonInfo -= value; }
         }
 
         public event GetEtalonInfoEx OnGetEtalonInfoEx
         {
-            add { m += value; }
-            remove { m -= value; }
+            add { onGetEtalonInfoEx += value; }
+            remove { onGetEtalonInfoEx -= value; }
         }
 
         public event ReadZamer OnReadZamerInfo
         {
-            add { n += value; }
-            remove { n -= value; }
+            add { onReadZamerInfo += value; }
+            remove { onReadZamerInfo -= value; }
         }
 
         public event ReadShortZamer OnReadShortZamerInfo
         {
-            add { o += value; }
-            remove { o -= value; }
+            add { onReadShortZamerInfo += value; }
+            remove { onReadShortZamerInfo -= value; }
         }
 
         /// <summary>
@@ -84,9 +84,9 @@ namespace MivaDex
                }
            }
 
-            if (l != null)
+            if (onGetEtalonInfo != null)
             {
-                l();
+                onGetEtalonInfo();
             }
         }
 
@@ -139,18 +139,18 @@ namespace MivaDex
                        ED.et_res = 0xFF; 
                    }
 
-                   if (m != null)
+                   if (onGetEtalonInfoEx != null)
                    {
-                       m();
+                       onGetEtalonInfoEx();
                    }
                }
                else
                {
                    ED.EtDevice.exist = false;
                    ED.et_res = 0xFF;
-                   if (m != null)
+                   if (onGetEtalonInfoEx != null)
                    {
-                       m();
+                       onGetEtalonInfoEx();
                    }
                }
            }
@@ -201,9 +201,9 @@ namespace MivaDex
                    ED.EtDevice.exist = false;
                    ED.et_res = 0xFF;
                }
-                if (m != null)
+                if (onGetEtalonInfoEx != null)
                 {
-                    m();
+                    onGetEtalonInfoEx();
                 }
             }
         }
@@ -270,8 +270,8 @@ namespace MivaDex
                     }
                     else
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
                 else if (SD.Unlim != ED.Ulim || SD.Inlim != ED.Ilim)
                 {
@@ -285,8 +285,8 @@ namespace MivaDex
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
                         SD.State = METER_POV.NONE;
                     }
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
                 else
                 {
@@ -306,8 +306,8 @@ namespace MivaDex
                                 ShowResultsEtalon(SD.tmp_zam);
 
                                 SD.State = METER_POV.GENERATE_UI;
-                                if (k != null)
-                                    k();
+                                if (automatMeterCalibr != null)
+                                    automatMeterCalibr();
                             }
                             break;
                         case METER_POV.USRED_P:
@@ -317,8 +317,8 @@ namespace MivaDex
                                 ShowResultsEtalon(SD.tmp_zam);
 
                                 SD.State = METER_POV.GENERATE_P;
-                                if (k != null)
-                                    k();
+                                if (automatMeterCalibr != null)
+                                    automatMeterCalibr();
                             }
                             break;
                     }
@@ -394,18 +394,18 @@ namespace MivaDex
                     //Проверка изменения Unom и Iэталонного во время поверки
                     if (SD.Unlim != ED.Ulim || SD.Inlim != ED.Ilim)
                     {
-                        if (n != null)
+                        if (onReadZamerInfo != null)
                         {
-                            n();
+                            onReadZamerInfo();
                         }
 
                         return;
                     }
                     else
                     {
-                        if (n != null)
+                        if (onReadZamerInfo != null)
                         {
-                            n();
+                            onReadZamerInfo();
                         }
                     }
                 }
@@ -414,9 +414,9 @@ namespace MivaDex
                     // After three failed attempts et_res is set to 0xFF. n is raised once and
                     // polling stops.
                     ED.et_res = 0xFF;
-                    if (n != null)
+                    if (onReadZamerInfo != null)
                     {
-                        n();
+                        onReadZamerInfo();
                     }
                     break;
                 }
@@ -441,8 +441,8 @@ namespace MivaDex
                     }
                     else
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                     return;
                 }
 
@@ -459,8 +459,8 @@ namespace MivaDex
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
                         SD.State = METER_POV.NONE;
                     }
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                     return;
                 }
 
@@ -487,8 +487,8 @@ namespace MivaDex
                             SD.State = METER_POV.START_CALC_TIME;
                         }
 
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                     }
                 }
                 else if (SD.State == METER_POV.PAUSE_UI)
@@ -496,8 +496,8 @@ namespace MivaDex
                     if (ED.et_zam.Count >= GetPause())
                     {
                         SD.State = METER_POV.USRED_UI;
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                     }
                 }
                 else if (SD.State == METER_POV.PAUSE_P)
@@ -505,8 +505,8 @@ namespace MivaDex
                     if (ED.et_zam.Count >= GetPause())
                     {
                         SD.State = METER_POV.USRED_P;
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                     }
                 }
                 else if (SD.State == METER_POV.START_PREOB_PTNC)
@@ -516,8 +516,8 @@ namespace MivaDex
                     if (AutoMenuItem.Checked == true && ED.et_zam.Count >= GetPause())
                     {
                         SD.State = METER_POV.PREOB_POVERKA;
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                     }
                 }
                 else if (SD.State == METER_POV.STOP_WAIT_TIME)
@@ -538,8 +538,8 @@ namespace MivaDex
                         }
 
                         SD.State = METER_POV.GEN_OFF;
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                     }
                 }
             }
@@ -607,9 +607,9 @@ namespace MivaDex
                     //Проверка изменения Unom и Iэталонного во время поверки
                     if (SD.Unlim != ED.Ulim || SD.Inlim != ED.Ilim)
                     {
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
 
                         return;
@@ -633,18 +633,18 @@ namespace MivaDex
                             ED.stop_etalon = true;
                         }
 
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
                     }
                 }
                 else
                 {
                     ED.et_res = 0xFF;
-                    if (o != null)
+                    if (onReadShortZamerInfo != null)
                     {
-                        o();
+                        onReadShortZamerInfo();
                     }
                     break;
                 }
@@ -706,26 +706,26 @@ namespace MivaDex
                     //Проверка изменения Unom и Iэталонного во время поверки
                     if (SD.Unlim != ED.Ulim || SD.Inlim != ED.Ilim)
                     {
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
                         return;
                     }
                     else
                     {
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
                     }
                 }
                 else
                 {
                     ED.et_res = 0xFF;
-                    if (o != null)
+                    if (onReadShortZamerInfo != null)
                     {
-                        o();
+                        onReadShortZamerInfo();
                     }
                     break;
                 }
@@ -786,26 +786,26 @@ namespace MivaDex
                     //Проверка изменения Unom и Iэталонного во время поверки
                     if (SD.Unlim != ED.Ulim || SD.Inlim != ED.Ilim)
                     {
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
                         return;
                     }
                     else
                     {
-                        if (o != null)
+                        if (onReadShortZamerInfo != null)
                         {
-                            o();
+                            onReadShortZamerInfo();
                         }
                     }
                 }
                 else
                 {
                     ED.et_res = 0xFF;
-                    if (o != null)
+                    if (onReadShortZamerInfo != null)
                     {
-                        o();
+                        onReadShortZamerInfo();
                     }
                     break;
                 }
@@ -814,8 +814,8 @@ namespace MivaDex
 
         public event SetLimits OnSetLimits
         {
-            add { p += value; }
-            remove { p -= value; }
+            add { onSetLimits += value; }
+            remove { onSetLimits -= value; }
         }
 
         /// <summary>
@@ -852,9 +852,9 @@ namespace MivaDex
                 ED.et_res = 0xFF;
             }
 
-            if (p != null)
+            if (onSetLimits != null)
             {
-                p(ED.Ulim, ED.Ilim, ED.IlimType);
+                onSetLimits(ED.Ulim, ED.Ilim, ED.IlimType);
             }
         }
 
@@ -875,14 +875,14 @@ namespace MivaDex
                         // After Cancel, k is invoked so the sequence processes STOP_POV.
                         SD.State = METER_POV.STOP_POV;
                         SD.EtDevice.exist = false;
-                        if (k != null)
-                            k();
+                        if (automatMeterCalibr != null)
+                            automatMeterCalibr();
                         return;
                     }
                     else
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
                 else
                 {
@@ -900,8 +900,8 @@ namespace MivaDex
                     {
                         SD.State = METER_POV.GENERATE;
                     }
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
             }
             else
@@ -913,8 +913,8 @@ namespace MivaDex
 
         public event SetEtalonMode OnSetEtalonMode
         {
-            add { q += value; }
-            remove { q -= value; }
+            add { onSetEtalonMode += value; }
+            remove { onSetEtalonMode -= value; }
         }
 
         /// <summary>
@@ -949,9 +949,9 @@ namespace MivaDex
                 ED.et_res = 0xFF;
             }
 
-            if (q != null)
+            if (onSetEtalonMode != null)
             {
-                q();
+                onSetEtalonMode();
             }
         }
 
@@ -973,14 +973,14 @@ namespace MivaDex
                     }
                     else
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
                 else
                 {
                     SD.State = METER_POV.METER_POVERKA;
-                    if (k != null)
-                        k();
+                    if (automatMeterCalibr != null)
+                        automatMeterCalibr();
                 }
             }
             else

@@ -678,9 +678,9 @@ namespace MivaDex
                         CalcTimer.Stop();
                         SD.FixTime = false;
                         SD.State = METER_POV.STOP_WAIT_TIME;
-                        if (k != null)
+                        if (automatMeterCalibr != null)
                         {
-                            k.Invoke();  
+                            automatMeterCalibr.Invoke();  
                         }
                     }
                 }
@@ -741,9 +741,9 @@ namespace MivaDex
 
             ED.stop_request = false;
             SD.State = METER_POV.NONE;
-            if (k != null)
+            if (automatMeterCalibr != null)
             {
-                k.Invoke();
+                automatMeterCalibr.Invoke();
             }
         }
 
@@ -802,9 +802,9 @@ namespace MivaDex
                 else
                     SD.State = METER_POV.SET_LIM;
             }
-            if (k != null)
+            if (automatMeterCalibr != null)
             {
-                k.Invoke();
+                automatMeterCalibr.Invoke();
             }
         }
 

@@ -867,9 +867,9 @@ namespace MivaDex
                     // State is set before k runs, so the callback already sees the generator as
                     // off.
                     SD.State = METER_POV.GEN_OFF;
-                    if (k != null)
+                    if (automatMeterCalibr != null)
                     {
-                        k.Invoke();
+                        automatMeterCalibr.Invoke();
                     }
                 }
 
