@@ -88,7 +88,7 @@ namespace MivaDex
 				do
 				{
 					resultPtnc2 = resultPtnc;
-					ResultPtnc3 value2 = (ResultPtnc3)(object)Delegate.Combine((Delegate)resultPtnc2, (Delegate)value);
+					ResultPtnc3 value2 = (ResultPtnc3)Delegate.Combine(resultPtnc2, value);
 					resultPtnc = Interlocked.CompareExchange(ref onResultPtnc3, value2, resultPtnc2);
 				}
 				while ((object)resultPtnc != resultPtnc2);
@@ -100,7 +100,7 @@ namespace MivaDex
 				do
 				{
 					resultPtnc2 = resultPtnc;
-					ResultPtnc3 value2 = (ResultPtnc3)(object)Delegate.Remove((Delegate)resultPtnc2, (Delegate)value);
+					ResultPtnc3 value2 = (ResultPtnc3)Delegate.Remove(resultPtnc2, value);
 					resultPtnc = Interlocked.CompareExchange(ref onResultPtnc3, value2, resultPtnc2);
 				}
 				while ((object)resultPtnc != resultPtnc2);
@@ -116,7 +116,7 @@ namespace MivaDex
 				do
 				{
 					getMeteoDeviceInfo2 = getMeteoDeviceInfo;
-					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)(object)Delegate.Combine((Delegate)getMeteoDeviceInfo2, (Delegate)value);
+					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)Delegate.Combine(getMeteoDeviceInfo2, value);
 					getMeteoDeviceInfo = Interlocked.CompareExchange(ref onGetMeteoDeviceInfo, value2, getMeteoDeviceInfo2);
 				}
 				while ((object)getMeteoDeviceInfo != getMeteoDeviceInfo2);
@@ -128,7 +128,7 @@ namespace MivaDex
 				do
 				{
 					getMeteoDeviceInfo2 = getMeteoDeviceInfo;
-					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)(object)Delegate.Remove((Delegate)getMeteoDeviceInfo2, (Delegate)value);
+					GetMeteoDeviceInfo value2 = (GetMeteoDeviceInfo)Delegate.Remove(getMeteoDeviceInfo2, value);
 					getMeteoDeviceInfo = Interlocked.CompareExchange(ref onGetMeteoDeviceInfo, value2, getMeteoDeviceInfo2);
 				}
 				while ((object)getMeteoDeviceInfo != getMeteoDeviceInfo2);
@@ -144,7 +144,7 @@ namespace MivaDex
 				do
 				{
 					readMeteoDataDelegate2 = readMeteoDataDelegate;
-					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)(object)Delegate.Combine((Delegate)readMeteoDataDelegate2, (Delegate)value);
+					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)Delegate.Combine(readMeteoDataDelegate2, value);
 					readMeteoDataDelegate = Interlocked.CompareExchange(ref onReadMeteoData, value2, readMeteoDataDelegate2);
 				}
 				while ((object)readMeteoDataDelegate != readMeteoDataDelegate2);
@@ -156,7 +156,7 @@ namespace MivaDex
 				do
 				{
 					readMeteoDataDelegate2 = readMeteoDataDelegate;
-					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)(object)Delegate.Remove((Delegate)readMeteoDataDelegate2, (Delegate)value);
+					ReadMeteoDataDelegate value2 = (ReadMeteoDataDelegate)Delegate.Remove(readMeteoDataDelegate2, value);
 					readMeteoDataDelegate = Interlocked.CompareExchange(ref onReadMeteoData, value2, readMeteoDataDelegate2);
 				}
 				while ((object)readMeteoDataDelegate != readMeteoDataDelegate2);
