@@ -223,27 +223,27 @@ namespace MivaDex
                 {
                     stream = new FileStream(this.OpenMetodFileDialog.FileName, FileMode.Open, FileAccess.Read);
                     BinaryFormatter formatter = new BinaryFormatter();
-                    __IO_RESULTS ___io_results = (__IO_RESULTS)formatter.Deserialize(stream);
+                    __IO_RESULTS io_results = (__IO_RESULTS)formatter.Deserialize(stream);
                     stream.Close();
                     ReportForm form = new ReportForm();
-                    form.MetodName = ___io_results.MetodName;
-                    form.MetodType = ___io_results.MetodType;
-                    form.Schem = ___io_results.Schem;
-                    form.Class = ___io_results.Class;
-                    form.PowerType = ___io_results.PowerType;
-                    form.PreobType = ___io_results.PreobType;
-                    form.PreobOutput = ___io_results.PreobOutput;
-                    form.Min = ___io_results.Min;
-                    form.Max = ___io_results.Max;
-                    form.PerMin = ___io_results.PerMin;
-                    form.PerMax = ___io_results.PerMax;
-                    form.ErrorType = ___io_results.ErrorType;
-                    form.StrPreobOutput = ___io_results.StrPreobOutput;
-                    form.CalibrationDate = ___io_results.CalibrationDate;
-                    form.EtDevice = ___io_results.EtDevice;
-                    form.EtNumber = ___io_results.EtNumber;
-                    form.EtVersion = ___io_results.EtVersion;
-                    if ((___io_results.MeteoDevice == null) || (___io_results.MeteoDevice == ""))
+                    form.MetodName = io_results.MetodName;
+                    form.MetodType = io_results.MetodType;
+                    form.Schem = io_results.Schem;
+                    form.Class = io_results.Class;
+                    form.PowerType = io_results.PowerType;
+                    form.PreobType = io_results.PreobType;
+                    form.PreobOutput = io_results.PreobOutput;
+                    form.Min = io_results.Min;
+                    form.Max = io_results.Max;
+                    form.PerMin = io_results.PerMin;
+                    form.PerMax = io_results.PerMax;
+                    form.ErrorType = io_results.ErrorType;
+                    form.StrPreobOutput = io_results.StrPreobOutput;
+                    form.CalibrationDate = io_results.CalibrationDate;
+                    form.EtDevice = io_results.EtDevice;
+                    form.EtNumber = io_results.EtNumber;
+                    form.EtVersion = io_results.EtVersion;
+                    if ((io_results.MeteoDevice == null) || (io_results.MeteoDevice == ""))
                     {
                         form.IvtmInfo.exists = false;
                         form.IvtmInfo.type = "";
@@ -254,15 +254,15 @@ namespace MivaDex
                     else
                     {
                         form.IvtmInfo.exists = true;
-                        form.IvtmInfo.type = ___io_results.MeteoDevice;
-                        form.IvtmInfo.davlenie = ___io_results.Davlenie;
-                        form.IvtmInfo.vlazhnost = ___io_results.Vlazhnost;
-                        form.IvtmInfo.temperature = ___io_results.Temperature;
+                        form.IvtmInfo.type = io_results.MeteoDevice;
+                        form.IvtmInfo.davlenie = io_results.Davlenie;
+                        form.IvtmInfo.vlazhnost = io_results.Vlazhnost;
+                        form.IvtmInfo.temperature = io_results.Temperature;
                     }
-                    form.DeviceName = ___io_results.DeviceName;
-                    form.Number = ___io_results.Number;
-                    form.Year = ___io_results.Year;
-                    if ((___io_results.MeteoDevice == null) || (___io_results.MeteoDevice == ""))
+                    form.DeviceName = io_results.DeviceName;
+                    form.Number = io_results.Number;
+                    form.Year = io_results.Year;
+                    if ((io_results.MeteoDevice == null) || (io_results.MeteoDevice == ""))
                     {
                         form.IvtmInfo.davlenie = 0;
                         form.IvtmInfo.temperature = 0.0f;
@@ -272,15 +272,15 @@ namespace MivaDex
                     }
                     else
                     {
-                        form.IvtmInfo.davlenie = ___io_results.Davlenie;
-                        form.IvtmInfo.temperature = ___io_results.Temperature;
-                        form.IvtmInfo.vlazhnost = ___io_results.Vlazhnost;
-                        form.IvtmInfo.type = ___io_results.MeteoDevice;
+                        form.IvtmInfo.davlenie = io_results.Davlenie;
+                        form.IvtmInfo.temperature = io_results.Temperature;
+                        form.IvtmInfo.vlazhnost = io_results.Vlazhnost;
+                        form.IvtmInfo.type = io_results.MeteoDevice;
                         form.IvtmInfo.exists = true;
                     }
-                    form.prof_list.AddRange(___io_results.prof_list);
-                    form.NominalBlock.AddRange(___io_results.NominalBlock);
-                    form.results.AddRange(___io_results.results);
+                    form.prof_list.AddRange(io_results.prof_list);
+                    form.NominalBlock.AddRange(io_results.NominalBlock);
+                    form.results.AddRange(io_results.results);
                     form.ShowDialog();
                 }
             }
@@ -313,50 +313,50 @@ namespace MivaDex
                     this.SaveMetodFileDialog.Filter = this.LocRM.GetString("ResultsFileString") + " (*.pvr)|*.pvr";
                     if (this.SaveMetodFileDialog.ShowDialog() != DialogResult.Cancel)
                     {
-                        __IO_RESULTS ___io_results = new __IO_RESULTS();
-                        ___io_results.Version = 1;
-                        ___io_results.MetodName = this.SD.MetodName;
-                        ___io_results.MetodType = this.SD.MetodType;
-                        ___io_results.Schem = this.SD.Schem;
-                        ___io_results.Class = this.SD.Class;
+                        __IO_RESULTS io_results = new __IO_RESULTS();
+                        io_results.Version = 1;
+                        io_results.MetodName = this.SD.MetodName;
+                        io_results.MetodType = this.SD.MetodType;
+                        io_results.Schem = this.SD.Schem;
+                        io_results.Class = this.SD.Class;
                         if (this.SD.MetodType == 0)
                         {
-                            ___io_results.DeviceName = Convert.ToString(this.grid1[index, 6].Value);
-                            ___io_results.Number = Convert.ToString(this.grid1[index, 7].Value);
-                            ___io_results.Year = Convert.ToString(this.grid1[index, 8].Value);
+                            io_results.DeviceName = Convert.ToString(this.grid1[index, 6].Value);
+                            io_results.Number = Convert.ToString(this.grid1[index, 7].Value);
+                            io_results.Year = Convert.ToString(this.grid1[index, 8].Value);
                         }
                         else
                         {
-                            ___io_results.DeviceName = Convert.ToString(this.grid1[index, 7].Value);
-                            ___io_results.Number = Convert.ToString(this.grid1[index, 8].Value);
-                            ___io_results.Year = Convert.ToString(this.grid1[index, 9].Value);
+                            io_results.DeviceName = Convert.ToString(this.grid1[index, 7].Value);
+                            io_results.Number = Convert.ToString(this.grid1[index, 8].Value);
+                            io_results.Year = Convert.ToString(this.grid1[index, 9].Value);
                         }
-                        ___io_results.PowerType = this.SD.PowerType;
-                        ___io_results.PreobType = this.SD.PreobType;
-                        ___io_results.PreobOutput = this.SD.PreobOutput;
-                        ___io_results.Min = this.SD.Min;
-                        ___io_results.Max = this.SD.Max;
-                        ___io_results.PerMin = this.SD.PerMin;
-                        ___io_results.PerMax = this.SD.PerMax;
-                        ___io_results.ErrorType = this.SD.ErrorType;
-                        ___io_results.StrPreobOutput = this.SD.StrPreobOutput;
-                        ___io_results.CalibrationDate = this.SD.CalibrationDate;
-                        ___io_results.EtDevice = this.SD.Etalon;
-                        ___io_results.EtNumber = this.SD.EtNumber;
-                        ___io_results.EtVersion = this.SD.EtVersion;
+                        io_results.PowerType = this.SD.PowerType;
+                        io_results.PreobType = this.SD.PreobType;
+                        io_results.PreobOutput = this.SD.PreobOutput;
+                        io_results.Min = this.SD.Min;
+                        io_results.Max = this.SD.Max;
+                        io_results.PerMin = this.SD.PerMin;
+                        io_results.PerMax = this.SD.PerMax;
+                        io_results.ErrorType = this.SD.ErrorType;
+                        io_results.StrPreobOutput = this.SD.StrPreobOutput;
+                        io_results.CalibrationDate = this.SD.CalibrationDate;
+                        io_results.EtDevice = this.SD.Etalon;
+                        io_results.EtNumber = this.SD.EtNumber;
+                        io_results.EtVersion = this.SD.EtVersion;
                         if (this.SD.IvtmInfo.exists)
                         {
-                            ___io_results.MeteoDevice = this.SD.IvtmInfo.type;
-                            ___io_results.Davlenie = this.SD.IvtmInfo.davlenie;
-                            ___io_results.Vlazhnost = this.SD.IvtmInfo.vlazhnost;
-                            ___io_results.Temperature = this.SD.IvtmInfo.temperature;
+                            io_results.MeteoDevice = this.SD.IvtmInfo.type;
+                            io_results.Davlenie = this.SD.IvtmInfo.davlenie;
+                            io_results.Vlazhnost = this.SD.IvtmInfo.vlazhnost;
+                            io_results.Temperature = this.SD.IvtmInfo.temperature;
                         }
                         else
                         {
-                            ___io_results.MeteoDevice = "";
-                            ___io_results.Davlenie = 0;
-                            ___io_results.Vlazhnost = 0.0f;
-                            ___io_results.Temperature = 0.0f;
+                            io_results.MeteoDevice = "";
+                            io_results.Davlenie = 0;
+                            io_results.Vlazhnost = 0.0f;
+                            io_results.Temperature = 0.0f;
                         }
                         bool flag = false;
                         bool flag2 = false;
@@ -369,20 +369,20 @@ namespace MivaDex
                                 {
                                     flag = true;
                                     flag2 = true;
-                                    ___io_results.results.Add(this.SD.ptnc_list[index - 1].results[j]);
-                                    ___io_results.prof_list.Add(this.SD.prof_list[j]);
+                                    io_results.results.Add(this.SD.ptnc_list[index - 1].results[j]);
+                                    io_results.prof_list.Add(this.SD.prof_list[j]);
                                 }
                             }
                             if (flag)
                             {
-                                ___io_results.NominalBlock.Add(this.SD.NominalBlock[i]);
+                                io_results.NominalBlock.Add(this.SD.NominalBlock[i]);
                             }
                         }
                         if (flag2)
                         {
                             stream = new FileStream(this.SaveMetodFileDialog.FileName, FileMode.Create, FileAccess.Write);
                             BinaryFormatter formatter = new BinaryFormatter();
-                            formatter.Serialize(stream, ___io_results);
+                            formatter.Serialize(stream, io_results);
                             stream.Close();
                         }
                         else
@@ -435,17 +435,17 @@ namespace MivaDex
                 {
                     stream = new FileStream(this.dir_str + @"\config.cfg", FileMode.Create, FileAccess.Write);
                     BinaryFormatter formatter = new BinaryFormatter();
-                    __IO_CONFIG ___io_config = new __IO_CONFIG();
-                    ___io_config.et_port = this.SD.EtPort;
-                    ___io_config.gen_port = this.SD.GenPort;
-                    ___io_config.et_rate = this.SD.EtRate;
-                    ___io_config.gen_rate = this.SD.GenRate;
-                    ___io_config.meteo_port = this.SD.MeteoPort;
-                    ___io_config.meteo_rate = this.SD.MeteoRate;
-                    ___io_config.meteo_net_address = this.SD.MeteoNetAddress;
-                    ___io_config.is_meteo_device_enabled = Convert.ToByte(this.SD.IsMeteoDeviceEnabled);
-                    ___io_config.Lang = (int)this.NewLanguage;
-                    formatter.Serialize(stream, ___io_config);
+                    __IO_CONFIG io_config = new __IO_CONFIG();
+                    io_config.et_port = this.SD.EtPort;
+                    io_config.gen_port = this.SD.GenPort;
+                    io_config.et_rate = this.SD.EtRate;
+                    io_config.gen_rate = this.SD.GenRate;
+                    io_config.meteo_port = this.SD.MeteoPort;
+                    io_config.meteo_rate = this.SD.MeteoRate;
+                    io_config.meteo_net_address = this.SD.MeteoNetAddress;
+                    io_config.is_meteo_device_enabled = Convert.ToByte(this.SD.IsMeteoDeviceEnabled);
+                    io_config.Lang = (int)this.NewLanguage;
+                    formatter.Serialize(stream, io_config);
                     stream.Close();
                 }
                 catch (Exception)
