@@ -25,7 +25,7 @@ namespace MivaDex.Tests
         }
     }
 
-    // Jobs 5 and 7 of issue 7 (request devices; the automatic test in Auto and Semi-auto) through
+    // Requesting devices and the automatic test (Auto and Semi-auto) through
     // MarsForm as Program creates it, against the device stand-ins. Message boxes are answered OK.
     [Collection("MarsForm")]
     public class AutomaticTestTests : IClassFixture<AutomaticTestDevices>, IDisposable
@@ -113,7 +113,7 @@ namespace MivaDex.Tests
             Assert.Equal(2, Get<ListView>(f, "ProfListView").CheckedItems.Count);
         }
 
-        // Job 5: Request all fills number and version from each counter, marks the silent one failed; Stop request ends a request.
+        // Request all fills number and version from each counter, marks the silent one failed; Stop request ends a request.
         [Fact]
         public void RequestAll_FillsNumbersAndVersions_SilentFails_StopEndsIt()
         {
@@ -136,7 +136,7 @@ namespace MivaDex.Tests
             Assert.Equal(0, f.SD.ptnc_list[0].number);
         }
 
-        // Job 7, Auto: Stop ends a run in its first profile; then a whole run goes through both profiles
+        // Auto: Stop ends a run in its first profile; then a whole run goes through both profiles
         // with the weather meter, the generator, the reference meter and the counters.
         [Fact]
         public void Auto_StopEndsRunEarly_ThenRunTestsBothProfiles()
@@ -165,7 +165,7 @@ namespace MivaDex.Tests
             Assert.Equal(new[] { 4, 5, 0 }, new[] { Icon(1, 5), Icon(2, 5), Icon(3, 1) });
         }
 
-        // Job 7, Semi-auto: the first checked profile is tested until Stop; the counters' errors show as they come.
+        // Semi-auto: the first checked profile is tested until Stop; the counters' errors show as they come.
         [Fact]
         public void SemiAuto_TestsFirstProfileUntilStop()
         {

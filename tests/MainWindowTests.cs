@@ -10,7 +10,7 @@ using static MivaDex.Tests.FormTools;
 
 namespace MivaDex.Tests
 {
-    // Main window jobs of issue 7 through MarsForm as Program creates it (new, shown, closed):
+    // Main window jobs through MarsForm as Program creates it (new, shown, closed):
     // menus and buttons are clicked, context-menu handlers are called by name, and the modal
     // windows they open (dialogs, message boxes, file dialogs) are answered by Answers.
     // The program reads config.cfg from the working folder and ptnclist.ptnc from its own folder.
@@ -138,7 +138,7 @@ namespace MivaDex.Tests
             }
         }
 
-        // Job 1: File › New, Save (.mtd), Load it back: profiles, nominal modes, grid and the 1:100 divider restored.
+        // File › New, Save (.mtd), Load it back: profiles, nominal modes, grid and the 1:100 divider restored.
         [Fact]
         public void MethodFile_SaveAndLoad_RestoresProfilesModesAndDivider()
         {
@@ -172,7 +172,7 @@ namespace MivaDex.Tests
             Assert.Equal(2, f.SD.prof_list.Count);
         }
 
-        // Job 2: the method dialog's OK changes the method: transducer 4..20 mA gives Min/Max, ParList and 10 columns.
+        // The method dialog's OK changes the method: transducer 4..20 mA gives Min/Max, ParList and 10 columns.
         [Fact]
         public void MethodDialog_Ok_ChangesMethodAndGrid()
         {
@@ -192,7 +192,7 @@ namespace MivaDex.Tests
             Assert.Equal(10, Get<SourceGrid2.Grid>(f, "grid1").ColumnsCount);
         }
 
-        // Job 3: add a nominal mode and profiles in it, edit values, copy phase A to B and C, delete a profile and the mode.
+        // Add a nominal mode and profiles in it, edit values, copy phase A to B and C, delete a profile and the mode.
         [Fact]
         public void NominalModesAndProfiles_AddEditCopyDelete()
         {
@@ -261,7 +261,7 @@ namespace MivaDex.Tests
             Assert.Empty(f.SD.prof_list);
         }
 
-        // Job 4: add, edit properties, delete, restart devices; the list is written at close and read at the next start.
+        // Add, edit properties, delete, restart devices; the list is written at close and read at the next start.
         [Fact]
         public void Devices_EditedListIsKeptAcrossRestart()
         {
@@ -295,7 +295,7 @@ namespace MivaDex.Tests
             Assert.Equal(3, Get<SourceGrid2.Grid>(g, "grid1").RowsCount);
         }
 
-        // Job 6: Params changes ports and the weather meter, Eng the language; both are written to config.cfg and used at the next start.
+        // Params changes ports and the weather meter, Eng the language; both are written to config.cfg and used at the next start.
         [Fact]
         public void OptionsAndLanguage_AreKeptAcrossRestart()
         {
@@ -327,7 +327,7 @@ namespace MivaDex.Tests
             Assert.Equal("File", Get<ToolStripMenuItem>(g, "FileMenuItem").Text);
         }
 
-        // Job 8: Save results of a device (.pvr), Save all, Load results and Report open the report window with them.
+        // Save results of a device (.pvr), Save all, Load results and Report open the report window with them.
         [Fact]
         public void Results_SaveSaveAllLoadAndReport()
         {

@@ -15,7 +15,7 @@ using static MivaDex.Tests.FormTools;
 
 namespace MivaDex.Tests
 {
-    // Report window jobs of issue 8, from the main window as a user reaches them: a method with an
+    // Report window jobs, from the main window as a user reaches them: a method with an
     // accuracy mode (number 1: two points, the first accepted) and a creep mode (number 2: one
     // accepted point), one device measured, then Report (or Load results) and the buttons of the
     // report window. Modal windows are answered from a timer; Excel and Word are the stand-in in
@@ -193,7 +193,7 @@ namespace MivaDex.Tests
             return File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "out"), kind + "-*").Single());
         }
 
-        // Job 1: Report opens the window with one table per nominal mode; the combo box switches
+        // Report opens the window with one table per nominal mode; the combo box switches
         // both the table and the grid (accuracy: ResDataGrid, creep: Res2DataGrid).
         [Fact]
         public void Report_ShowsATablePerNominalMode_SwitchedByTheComboBox()
@@ -228,7 +228,7 @@ namespace MivaDex.Tests
             }));
         }
 
-        // Job 2: Save results writes a .pvr of the accepted points; Load results opens the window
+        // Save results writes a .pvr of the accepted points; Load results opens the window
         // with the same results and tables. With nothing accepted, Save says so and writes nothing.
         [Fact]
         public void SaveResults_LoadResults_GivesTheSameResults()
@@ -266,7 +266,7 @@ namespace MivaDex.Tests
             Assert.Empty(Directory.GetFiles(dir, "*.pvr"));
         }
 
-        // Job 3: Export to Excel writes the sheet through the stand-in: a meter (geometric reactive
+        // Export to Excel writes the sheet through the stand-in: a meter (geometric reactive
         // power, 3 elements 4 wires) from Report, a transducer (active power, 3 elements 4 wires)
         // from Load results.
         [Fact]
@@ -305,7 +305,7 @@ namespace MivaDex.Tests
             Assert.Contains("#merged B3:H3", sheet);
         }
 
-        // Job 4: Export to template fills the markers and puts the table of each mode at its
+        // Export to template fills the markers and puts the table of each mode at its
         // marker, in a Word template and in an Excel one.
         [Theory]
         [InlineData("t.docx", "word", "%device% № %factory_num%, %date%, %class%\n%table_metrolog%\n%table_samohod%\n")]
