@@ -92,8 +92,7 @@ namespace MivaDex
 
         /// <summary>
         /// Same probe as RequestEm, followed by one short measurement so the current ranges can be
-        /// shown. The handler in m runs on every path, in both the flash branch and the
-        /// ReadDeviceEx branch.
+        /// shown. The handler in onGetEtalonInfoEx runs once on every path, as in RequestEm.
         /// </summary>
         public void RequestEmEx()
         {
@@ -138,20 +137,11 @@ namespace MivaDex
                    {
                        ED.et_res = 0xFF; 
                    }
-
-                   if (onGetEtalonInfoEx != null)
-                   {
-                       onGetEtalonInfoEx();
-                   }
                }
                else
                {
                    ED.EtDevice.exist = false;
                    ED.et_res = 0xFF;
-                   if (onGetEtalonInfoEx != null)
-                   {
-                       onGetEtalonInfoEx();
-                   }
                }
            }
            else
@@ -201,10 +191,11 @@ namespace MivaDex
                    ED.EtDevice.exist = false;
                    ED.et_res = 0xFF;
                }
-                if (onGetEtalonInfoEx != null)
-                {
-                    onGetEtalonInfoEx();
-                }
+            }
+
+            if (onGetEtalonInfoEx != null)
+            {
+                onGetEtalonInfoEx();
             }
         }
 
