@@ -403,7 +403,7 @@ namespace MivaDex
 		}
 
 		/// <summary>
-		/// Only starts the counters and reports each one through z. Polling and stopping are left
+		/// Only starts the counters and reports each one through onStartPtnc. Polling and stopping are left
 		/// to WorkPtnc3.
 		/// </summary>
 		public void StartPtnc3(object data)
@@ -1094,7 +1094,7 @@ namespace MivaDex
 		{
 			if (!InvokeRequired)
 			{
-				// On a sensor failure the operator can retry with OK, which keeps State and k
+				// On a sensor failure the operator can retry with OK, which keeps State and automatMeterCalibr
 				// re-triggers. Cancel clears the sensor info and sets STOP_POV.
 				if (ED.meteo_res != 0)
 				{

@@ -28,7 +28,7 @@ namespace MivaDex
         {
             byte result = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
 
-            // Each pass reads one measurement and raises r once. The loop ends on either stop
+            // Each pass reads one measurement and raises onReadModeZamerInfo once. The loop ends on either stop
             // flag, a failed read, or a change in the limits.
             while (true)
             {
@@ -95,7 +95,7 @@ namespace MivaDex
                     ED.et_res = DEVICE_EXCHANGE_RESULT_CODES.SUCCES;
 
                     // The same limit comparison is repeated in ShowModeZamerInfo. Breaking here
-                    // ends polling once the handler has reported the mismatch, and r is raised
+                    // ends polling once the handler has reported the mismatch, and onReadModeZamerInfo is raised
                     // only once on this path.
                     if ((SD.Unlim != ED.Ulim) || (SD.Inlim != ED.Ilim))
                     {
@@ -114,7 +114,7 @@ namespace MivaDex
                 else
                 {
                     // A failed read also ends polling. et_res is overwritten by the mode (1,0)
-                    // result below before s is raised.
+                    // result below before onStopModeZamerInfo is raised.
                     ED.et_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
 
                     if (onReadModeZamerInfo != null)
@@ -147,7 +147,7 @@ namespace MivaDex
             else
                 ED.et_res = DEVICE_EXCHANGE_RESULT_CODES.EXECUTION_ERROR;
 
-            // s is raised after et_res holds the outcome of the final mode switch, not of the last
+            // onStopModeZamerInfo is raised after et_res holds the outcome of the final mode switch, not of the last
             // measurement.
             if (onStopModeZamerInfo != null)
             {
@@ -190,7 +190,7 @@ namespace MivaDex
                 {
                     progressBar1.Style = ProgressBarStyle.Blocks;
                     // When the limits differ from the expected ones, OK sets the state to NONE and
-                    // Cancel stops calibration. k is raised in both cases so the state machine
+                    // Cancel stops calibration. automatMeterCalibr is raised in both cases so the state machine
                     // moves on.
                     if (MessageBox.Show(LocRM.GetString("CalibrationErrorString24"), "MivaDex", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     {
@@ -710,7 +710,7 @@ namespace MivaDex
                     return;
                 }
 
-                // States other than GEN_OFF do nothing and do not raise k.
+                // States other than GEN_OFF do nothing and do not raise automatMeterCalibr.
                 if (SD.State == METER_POV.GEN_OFF)
                 {
                     // The current profile's icon is reset before c_prof may move to the next
@@ -907,7 +907,7 @@ namespace MivaDex
 
                 if (onReadPtnc != null)
                 {
-                    // Only the final meter in the list is flagged last. An empty list raises y
+                    // Only the final meter in the list is flagged last. An empty list raises onReadPtnc
                     // nothing at all.
                     onReadPtnc(ED.ptnc_index, i == SD.ptnc_list.Count - 1);
                 }

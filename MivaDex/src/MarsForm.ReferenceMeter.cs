@@ -39,7 +39,7 @@ namespace MivaDex
         /// <summary>
         /// Probes the reference meter and fills ED.EtDevice. A zero result from reading one byte at
         /// flash address 0x1FE3 selects the system-page layout. Any other result falls back to
-        /// ReadDeviceEx and the extended layout. The handler in l runs on every path, so the UI
+        /// ReadDeviceEx and the extended layout. The handler in onGetEtalonInfo runs on every path, so the UI
         /// always gets et_res and exist to act on.
         /// </summary>
         public void RequestEm()
@@ -249,7 +249,7 @@ namespace MivaDex
             if (!this.InvokeRequired)
             {
                 // Cancel stops the run and marks the reference meter absent. OK only restores the
-                // marquee and leaves SD.State unchanged, so the handler in k repeats the current
+                // marquee and leaves SD.State unchanged, so the handler in automatMeterCalibr repeats the current
                 // step.
                 if (ED.et_res != 0)
                 {
@@ -325,7 +325,7 @@ namespace MivaDex
         /// <summary>
         /// Worker loop that takes up to the number of readings passed in data. Each reading is
         /// tried up to three times, 200 ms apart. Each success is appended to ED.et_zam, and the
-        /// handler in n is raised once per reading.
+        /// handler in onReadZamerInfo is raised once per reading.
         /// </summary>
         public void RequestZamer(object data)
         {
@@ -335,7 +335,7 @@ namespace MivaDex
             for (int k = 0; k < i; k++)
             {
                 // stop_pov ends the loop with break; ED.stop_etalon returns at once. Neither path
-                // raises n.
+                // raises onReadZamerInfo.
                 if (stop_pov == true)
                     break;
                 if (ED.stop_etalon == true)
@@ -402,7 +402,7 @@ namespace MivaDex
                 }
                 else
                 {
-                    // After three failed attempts et_res is set to 0xFF. n is raised once and
+                    // After three failed attempts et_res is set to 0xFF. onReadZamerInfo is raised once and
                     // polling stops.
                     ED.et_res = 0xFF;
                     if (onReadZamerInfo != null)
@@ -543,7 +543,7 @@ namespace MivaDex
 
         /// <summary>
         /// Takes z.num short readings at z.power, retrying each one up to three times. stop_pov
-        /// returns without raising o.
+        /// returns without raising onReadShortZamerInfo.
         /// </summary>
         public void RequestShortZamer(object data)
         {
@@ -829,7 +829,7 @@ namespace MivaDex
             }
 
             // Both 0 and 0xFF are taken as accepted. The ranges in ED are updated only on these
-            // results, so p always reports the last values ED holds.
+            // results, so onSetLimits always reports the last values ED holds.
             if(ret == 0 || ret == 0xFF)
             {
                 ED.Ulim = l.u;
@@ -863,7 +863,7 @@ namespace MivaDex
                     this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
                     if (MessageBox.Show(LocRM.GetString("CalibrationErrorString23"), "MivaDex", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     {
-                        // After Cancel, k is invoked so the sequence processes STOP_POV.
+                        // After Cancel, automatMeterCalibr is invoked so the sequence processes STOP_POV.
                         SD.State = METER_POV.STOP_POV;
                         SD.EtDevice.exist = false;
                         if (automatMeterCalibr != null)
@@ -948,7 +948,7 @@ namespace MivaDex
 
         /// <summary>
         /// On success, moves straight to METER_POVERKA. On failure, Cancel stops the run and marks
-        /// the reference meter absent. OK keeps the state, and k repeats the step.
+        /// the reference meter absent. OK keeps the state, and automatMeterCalibr repeats the step.
         /// </summary>
         public void SetEtalonModeInfo()
         {

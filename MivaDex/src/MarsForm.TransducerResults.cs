@@ -12,7 +12,7 @@ namespace MivaDex
         /// <summary>
         /// Called per transducer channel with index &gt;= 0 to record and show its result for the
         /// current profile (f_prof + c_prof); called with a negative index to close the test point,
-        /// which redraws every row, sets SD.State to GEN_OFF and calls k if it is set.
+        /// which redraws every row, sets SD.State to GEN_OFF and calls automatMeterCalibr if it is set.
         /// </summary>
         public void WorkPtncInfo2(int index)
         {
@@ -864,7 +864,7 @@ namespace MivaDex
                     }
 
 
-                    // State is set before k runs, so the callback already sees the generator as
+                    // State is set before automatMeterCalibr runs, so the callback already sees the generator as
                     // off.
                     SD.State = METER_POV.GEN_OFF;
                     if (automatMeterCalibr != null)
