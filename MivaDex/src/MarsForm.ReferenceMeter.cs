@@ -863,12 +863,9 @@ namespace MivaDex
                     this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
                     if (MessageBox.Show(LocRM.GetString("CalibrationErrorString23"), "MivaDex", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     {
-                        // After Cancel, automatMeterCalibr is invoked so the sequence processes STOP_POV.
+                        // After Cancel, automatMeterCalibr below is invoked so the sequence processes STOP_POV.
                         SD.State = METER_POV.STOP_POV;
                         SD.EtDevice.exist = false;
-                        if (automatMeterCalibr != null)
-                            automatMeterCalibr();
-                        return;
                     }
                     else
                         this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
