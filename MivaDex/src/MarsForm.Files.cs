@@ -223,6 +223,7 @@ namespace MivaDex
                 {
                     stream = new FileStream(this.OpenMetodFileDialog.FileName, FileMode.Open, FileAccess.Read);
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new MetodBinder();
                     __IO_RESULTS io_results = (__IO_RESULTS)formatter.Deserialize(stream);
                     stream.Close();
                     ReportForm form = new ReportForm();
