@@ -1009,9 +1009,9 @@ namespace DeviceExchange
             cArr = System.Text.Encoding.ASCII.GetChars(em_rx.bytes, 7, 8);
             sb = new StringBuilder();
             sb.Append(cArr);
-            // The 8 hex digits are the bits of a 32-bit float, high byte first; the bytes are
-            // reversed for BitConverter, which reads them little-endian here. "41C80000" gives
-            // 25.0.
+            // The 8 hex digits are the bytes of a 32-bit float as the device holds them, low byte
+            // first; parsed as one number they come out high byte first, so they are reversed for
+            // BitConverter, which reads them little-endian here. "0000C841" gives 25.0.
             UInt32 num = Convert.ToUInt32(sb.ToString(), 16);
             Byte[] a = BitConverter.GetBytes(num);
             Array.Reverse(a);
@@ -1043,7 +1043,7 @@ namespace DeviceExchange
             cArr = System.Text.Encoding.ASCII.GetChars(em_rx.bytes, 31, 4);
             sb = new StringBuilder();
             sb.Append(cArr);
-            // Pressure is 4 hex digits of a signed 16-bit value, high byte first; "FFFF" gives -1.
+            // Pressure is 4 hex digits of a signed 16-bit value, low byte first; "E002" gives 736.
             UInt16 num = Convert.ToUInt16(sb.ToString(), 16);
             Byte[] a = BitConverter.GetBytes(num);
             Array.Reverse(a);
@@ -1059,6 +1059,8 @@ namespace DeviceExchange
           IvtmInfo.exists = true;
         }
       }
+      else
+        res = 1;
       error = res;
       return (error);
     }
